@@ -1,0 +1,92 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+namespace JALRETEC.Web
+{
+    public class admin_pageList : System.Web.UI.Page
+    {
+        protected System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected System.Web.UI.HtmlControls.HtmlForm myForm;
+        protected System.Web.UI.WebControls.Label lblinfo;
+        protected System.Web.UI.WebControls.DataGrid MyDataGrid;
+        protected Wuqi.Webdiyer.AspNetPager AspNetPager2;
+        protected System.Web.UI.WebControls.Button btDelete;
+
+        public JALRETEC.Model.Jalretec_admin admin = new JALRETEC.Model.Jalretec_admin();
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (Request.Cookies["aid"] == null)
+            {
+                Response.Write("<script>window.parent.location.href='/admin_login.aspx'</script>");
+            }
+            else
+            {
+                int aid = int.Parse(Request.Cookies["aid"].Value);
+                admin = new JALRETEC.BLL.Jalretec_admin().GetModel(aid);
+                if (!this.IsPostBack)
+                {
+                    int page = 1;
+                    if (Request.QueryString["page"] != null)
+                    {
+                        page = int.Parse(Request.QueryString["page"]);
+
+                    }
+                    this.AspNetPager2.RecordCount = JALRETEC.BLL.PageCountBLL.getCount("jalretec_page", "");
+
+                    lblinfo.Text = "一共<font color='red'>" + this.AspNetPager2.RecordCount + "</font>个单页,每页显示<font color='red'>" + this.AspNetPager2.PageSize + "</font>个,共<font color='red'>" + this.AspNetPager2.PageCount + "</font>页,当前第<font color='red'>" + page + "</font>页";
+
+                    this.MyDataGrid.DataSource = JALRETEC.BLL.PageCountBLL.GetPageList("*", "jalretec_page", "", "id", "id", false, page.ToString(), this.AspNetPager2.PageSize.ToString());
+                    this.MyDataGrid.DataBind();
+                }
+            }
+        }
+
+      
+
+        protected void MyDataGrid_ItemDataBound(object sender, DataGridItemEventArgs e)
+        {
+            if (e.Item.ItemType == ListItemType.Item || e.Item.ItemType == ListItemType.AlternatingItem)
+            {
+                //当鼠标放在列表行时，自变行颜色，移开鼠标时恢复背景色
+                e.Item.Attributes.Add("onmouseover", "color=this.style.backgroundColor;this.style.backgroundColor='#E7ECF0'");
+                e.Item.Attributes.Add("onmouseout", "this.style.backgroundColor=color");
+            }
+        }
+
+
+        protected void MyDataGrid_DeleteCommand(object source, DataGridCommandEventArgs e)
+        {
+            int id = int.Parse(this.MyDataGrid.DataKeys[e.Item.ItemIndex].ToString());
+            new JALRETEC.BLL.Jalretec_page().Delete(id);
+            Response.Write("<script>alert('删除成功！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+        }
+
+        protected void btDelete_OnClick(object sender, EventArgs e)
+        {
+            string IDList = Request.Form["id"];
+            if (string.IsNullOrEmpty(IDList))
+            {
+                Response.Write("<script>alert('没有选择任何数据！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+            }
+            else
+            {
+                string[] id = IDList.Split(',');
+                for (int i = 0; i < id.Length; i++)
+                {
+                    if (id[i] != "")
+                    {
+                        new JALRETEC.BLL.Jalretec_page().Delete(int.Parse(id[i]));
+                    }
+                }
+                Response.Write("<script>alert('操作完成！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+            }
+        }
+
+    }
+}

@@ -1,0 +1,14 @@
+namespace JALRETEC.Web
+{
+    public partial class admin_voteAdd
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.TextBox txttitle;
+        protected global::System.Web.UI.WebControls.TextBox txtmax;
+        protected global::System.Web.UI.WebControls.TextBox txtaddtime;
+        protected global::System.Web.UI.WebControls.TextBox txtendtime;
+        protected global::System.Web.UI.WebControls.TextBox txtvotelist;
+        protected global::System.Web.UI.WebControls.Button Submit;
+    }
+}

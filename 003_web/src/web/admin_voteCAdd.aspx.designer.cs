@@ -1,0 +1,11 @@
+namespace JALRETEC.Web
+{
+    public partial class admin_voteCAdd
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.TextBox txtusername;
+        protected global::System.Web.UI.WebControls.TextBox txtcount;
+        protected global::System.Web.UI.WebControls.Button Submit;
+    }
+}

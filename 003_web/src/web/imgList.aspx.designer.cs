@@ -1,0 +1,10 @@
+namespace JALRETEC.Web
+{
+    public partial class imgList
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::Wuqi.Webdiyer.AspNetPager AspNetPager2;
+        protected global::JALRETEC.Web.footControl footControl1;
+    }
+}
