@@ -171,7 +171,7 @@ namespace JALRETEC.DAL
 			{
 				strSql.Append(" where " + strWhere);
 			}
-			object obj2 = Maticsoft.DBUtility.DbHelperSQL.GetSingle(strSql.ToString());
+			object obj2 = Maticsoft.DBUtility.DbHelperOleDb.GetSingle(strSql.ToString());
 			if (obj2 == null)
 			{
 				return 0;

@@ -57,7 +57,7 @@ namespace JALRETEC.Web
                 return;
             }
 
-            model.Pwd = CYDELIX_Util.Util.getMD5(model.Pwd);
+            model.Pwd = RZJ_Util.Util.getMD5(model.Pwd);
             if (new JALRETEC.BLL.Jalretec_admin().Add(model) == true)
             {
                 Response.Write("<script>alert('添加成功！');location.href='" + Request.Url.AbsoluteUri + "'</script>");

@@ -1,0 +1,86 @@
+using System.Threading.Tasks;
+using Xunit;
+
+namespace JALRETEC.Tests
+{
+    [Collection("site")]
+    public class SignInTests
+    {
+        private readonly SiteFixture site;
+
+        public SignInTests(SiteFixture site)
+        {
+            this.site = site;
+        }
+
+        [Fact]
+        public async Task AdminSignsInToTheConsoleAndSignsOut()
+        {
+            Browser b = site.NewBrowser();
+            string page = await b.SignIn("admin", "admin");
+            Assert.EndsWith("/admin_manager.aspx", b.LastUrl);
+            Assert.Contains("admin_left.aspx", page);
+            Assert.Contains("admin，欢迎回来", await b.Get("/admin_top.aspx"));
+            string menu = await b.Get("/admin_left.aspx");
+            Assert.Contains("admin_newsadd.aspx", menu);
+            Assert.Contains("admin_systemConfig.aspx", menu);
+            string dashboard = await b.Get("/admin_main1.aspx");
+            Assert.Contains("未授权", dashboard);
+            Assert.Contains("系统设置，", dashboard);
+
+            await b.Get("/admin_exit.aspx");
+            Assert.EndsWith("/admin_login.aspx", b.LastUrl);
+            Assert.True(string.IsNullOrEmpty(b.Cookie("aid")));
+        }
+
+        [Fact]
+        public async Task WrongPasswordsAreCountedUntilTheFifthLocksOut()
+        {
+            Browser b = site.NewBrowser();
+            for (int i = 1; i <= 5; i++)
+            {
+                Assert.Contains("用户名或密码错误,已经输错" + i + "次", await b.SignIn("admin", "wrong"));
+            }
+            Assert.Contains("您已经连续输错五次", await b.SignIn("admin", "admin"));
+            Assert.Null(b.Cookie("aid"));
+        }
+
+        [Fact]
+        public async Task EmptyNameOrPasswordIsRefused()
+        {
+            Browser b = site.NewBrowser();
+            Assert.Contains("用户名不能为空", await b.SignIn(" ", "admin"));
+            Assert.Contains("密码不能为空", await b.SignIn("admin", ""));
+            Assert.Null(b.Cookie("aid"));
+        }
+
+        [Fact]
+        public async Task MenuShowsOnlyThePagesOfTheAdminsPermissions()
+        {
+            site.Sql("insert into jalretec_admin(userName,Pwd,QQ,Phone,safe,addcount,logincount,lastip,lasttime,addtime,isdelete,NewsSale) values ('editor1','21232f297a57a5a743894a0e4a801fc3','','','110,112',0,0,'','','',0,',')");
+            Browser b = site.NewBrowser();
+            await b.SignIn("editor1", "admin");
+            string menu = await b.Get("/admin_left.aspx");
+            Assert.Contains("admin_newsadd.aspx", menu);
+            Assert.Contains("admin_newslist.aspx", menu);
+            Assert.DoesNotContain("admin_systemConfig.aspx", menu);
+            Assert.DoesNotContain("admin_addAdmin.aspx", menu);
+            Assert.Contains("您的权限：添加文章，文章列表</p>", await b.Get("/admin_main1.aspx"));
+        }
+
+        [Fact]
+        public async Task DashboardListsTheTenMostActiveAdministratorsFirst()
+        {
+            for (int i = 100; i <= 110; i++)
+            {
+                site.Sql("insert into jalretec_admin(userName,Pwd,QQ,Phone,safe,addcount,logincount,lastip,lasttime,addtime,isdelete,NewsSale) values ('busy" + i + "','x','','','all'," + i + ",0,'','','',0,',')");
+            }
+            Browser b = site.NewBrowser();
+            await b.SignIn("admin", "admin");
+            string dashboard = await b.Get("/admin_main1.aspx");
+            Assert.True(dashboard.IndexOf("busy110：110 篇") < dashboard.IndexOf("busy109：109 篇"));
+            Assert.Contains("busy101：101 篇", dashboard);
+            Assert.DoesNotContain("busy100", dashboard);
+        }
+    }
+}
