@@ -1,0 +1,24 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using JALRETEC.BLL;
+using JALRETEC.Model;
+namespace JALRETEC.Web
+{
+    public partial class shownews : JALRETECBase
+    {
+        public JALRETEC.Model.Jalretec_news news = new JALRETEC.Model.Jalretec_news();
+        public JALRETEC.Model.Jalretec_sysconfig sys = new JALRETEC.Model.Jalretec_sysconfig();
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!this.Page.IsPostBack)
+            {
+                sys = getConfig();
+                //获取传入参数
+                int id = int.Parse(Request.QueryString["id"]);
+                //创建Model
+                news = new JALRETEC.BLL.Jalretec_news().GetModel(id);
+            }
+        }
+    }
+}

@@ -1,0 +1,82 @@
+using System.Threading.Tasks;
+using Xunit;
+
+namespace JALRETEC.Tests
+{
+    [Collection("site")]
+    public class PublicSiteTests
+    {
+        private readonly SiteFixture site;
+
+        public PublicSiteTests(SiteFixture site)
+        {
+            this.site = site;
+        }
+
+        private string AddNews(int type, string title, int hot)
+        {
+            site.Sql("insert into jalretec_news(Title,ntype,addtime,adduser,author,clickcount,Content,Intro,ishot,isred,source,Tab,Titleimg) values ('" + title + "'," + type + ",'2026-12-01 10:00:00',1,'writer',0,'<p>body of " + title + "</p>','', " + hot + ",0,'desk','','/img/" + title + ".jpg')");
+            return site.Sql("select max(ID) from jalretec_news");
+        }
+
+        [Fact]
+        public async Task HomePageShowsLatestAndHotNewsAndFriendLinks()
+        {
+            string id = AddNews(1, "HomeStory", 1);
+            site.Sql("insert into jalretec_friendlink(WebName,url,QQ,Addtime,Intro,adtype,orderindex) values ('FriendSite','http://friend.example','','','',2,5)");
+            string home = await site.NewBrowser().Get("/");
+            Assert.Contains("href='news_" + id + ".html'>HomeStory</a>", home);
+            Assert.Contains("<li><a target='_blank' href='news_" + id + ".html'>HomeStory</a></li>", home);
+            Assert.Contains("title='FriendSite'>FriendSite</a>", home);
+            Assert.Contains("Powered by", home);
+        }
+
+        [Fact]
+        public async Task CategoryListPagesNewestFirst()
+        {
+            site.Sql("insert into jalretec_newType(ID,fid,typename,Title,Keywords,Description,isdelete) values (60,-1,'PagedType','','','',0)");
+            for (int i = 1; i <= 12; i++)
+            {
+                AddNews(60, "Paged" + i.ToString("00"), 0);
+            }
+            Browser b = site.NewBrowser();
+            string first = await b.Get("/newList.aspx?type=60");
+            Assert.Contains("<h2>PagedType</h2>", first);
+            Assert.Contains("Paged12", first);
+            Assert.Contains("Paged03", first);
+            Assert.DoesNotContain("Paged02", first);
+            Assert.Contains("/newList.aspx?type=60&amp;page=2", first);
+            string second = await b.Get("/imgList.aspx?type=60&page=2");
+            Assert.Contains("<img src=\"/img/Paged02.jpg\"", second);
+            Assert.Contains("Paged01", second);
+            Assert.DoesNotContain("Paged03", second);
+        }
+
+        [Fact]
+        public async Task ArticleOpensByIdAndByItsHtmlAddress()
+        {
+            string id = AddNews(1, "ShownStory", 0);
+            Browser b = site.NewBrowser();
+            foreach (string path in new[] { "/shownews.aspx?id=" + id, "/news_" + id + ".html" })
+            {
+                string page = await b.Get(path);
+                Assert.Contains("<h2>ShownStory</h2>", page);
+                Assert.Contains("作者：writer　来源：desk", page);
+                Assert.Contains("<p>body of ShownStory</p>", page);
+            }
+        }
+
+        [Fact]
+        public async Task MessageWithAWrongCodeIsRefusedAndNotStored()
+        {
+            Browser b = site.NewBrowser();
+            string page = await b.Get("/message.aspx");
+            Assert.Contains("CheckCode.aspx", page);
+            await b.Get("/CheckCode.aspx");
+            string count = site.Sql("select count(1) from jalretec_message");
+            string answer = await b.Post("/message.aspx", page, "Button1", ("txtusername", "Guest"), ("txtphone", "1"), ("txtqq", "2"), ("txtcontent", "hello"), ("txtNumber", "!!!!"));
+            Assert.Contains("验证码不正确", answer);
+            Assert.Equal(count, site.Sql("select count(1) from jalretec_message"));
+        }
+    }
+}
