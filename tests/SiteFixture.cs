@@ -44,6 +44,8 @@ namespace JALRETEC.Tests
             l.Start();
             Port = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
+            Sql(".read " + Path.Combine(Site, "App_Data", "jalretec.sql"));
+            Sql("update jalretec_sysconfig set Doname='http://127.0.0.1:" + Port + "'");
             server = Process.Start(new ProcessStartInfo("bash", new[] { Path.Combine(root, "start.sh"), Port.ToString(), Site })
             {
                 RedirectStandardOutput = true,
@@ -146,6 +148,12 @@ namespace JALRETEC.Tests
         public Task<string> PostBack(string path, string page, string target)
         {
             return Post(path, page, null, ("__EVENTTARGET", target), ("__EVENTARGUMENT", ""));
+        }
+
+        /// <summary>The postback target of the first link button that follows the marker text in the page.</summary>
+        public static string Target(string page, string marker)
+        {
+            return Regex.Match(page.Substring(page.IndexOf(marker)), "__doPostBack\\(&#39;([^&]+)&#39;").Groups[1].Value;
         }
 
         public async Task<string> SignIn(string name, string pwd)

@@ -141,6 +141,34 @@ namespace JALRETEC.Web
             }
         }
 
+        protected void MyDataGrid_DeleteCommand(object source, DataGridCommandEventArgs e)
+        {
+            int id = int.Parse(this.MyDataGrid.DataKeys[e.Item.ItemIndex].ToString());
+            new JALRETEC.BLL.Jalretec_news().Delete(id);
+            Response.Write("<script>alert('删除成功！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+        }
+
+        protected void btDelete_OnClick(object sender, System.EventArgs e)
+        {
+            string IDList = Request.Form["id"];
+            if (string.IsNullOrEmpty(IDList))
+            {
+                Response.Write("<script>alert('没有选择任何数据！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+            }
+            else
+            {
+                string[] id = IDList.Split(',');
+                for (int i = 0; i < id.Length; i++)
+                {
+                    if (id[i] != "")
+                    {
+                        new JALRETEC.BLL.Jalretec_news().Delete(int.Parse(id[i]));
+                    }
+                }
+                Response.Write("<script>alert('操作完成！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+            }
+        }
+
         protected void Button2_Click(object sender, System.EventArgs e)
         {
             string code=GetHtml(new JALRETEC.BLL.Jalretec_sysconfig().GetModelByCache(1).Doname + "/index.aspx", "utf-8");

@@ -60,7 +60,7 @@ namespace JALRETEC.Web
         protected void btDelete_OnClick(object sender, EventArgs e)
         {
             string ids = Request.Form["id"];
-            if (ids == "")
+            if (string.IsNullOrEmpty(ids))
             {
                 Response.Write("<script>alert('没有选择任何数据！');location.href='" + this.Request.Url.AbsoluteUri + "'</script>");
                 return;
