@@ -1,0 +1,29 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="JALRETEC.Web.admin_adminList" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>管理员列表</title></head>
+<body>
+<form id="myForm" runat="server">
+    <h3>管理员列表</h3>
+    <asp:DataGrid ID="MyDataGrid" runat="server" AutoGenerateColumns="false" DataKeyField="id" OnDeleteCommand="MyDataGrid_DeleteCommand" OnItemDataBound="MyDataGrid_ItemDataBound">
+        <Columns>
+            <asp:TemplateColumn HeaderText="选择"><ItemTemplate><input type="checkbox" name="id" value='<%# Eval("id") %>' /></ItemTemplate></asp:TemplateColumn>
+            <asp:BoundColumn DataField="userName" HeaderText="用户名" />
+            <asp:BoundColumn DataField="QQ" HeaderText="QQ" />
+            <asp:BoundColumn DataField="Phone" HeaderText="电话" />
+            <asp:BoundColumn DataField="lasttime" HeaderText="最后登录" />
+            <asp:TemplateColumn HeaderText="操作"><ItemTemplate>
+                <a href='admin_editAdmin.aspx?id=<%# Eval("id") %>'>资料</a>
+                <a href='admin_editAdminQX.aspx?id=<%# Eval("id") %>'>权限</a>
+                <a href='admin_editAdminQX2.aspx?id=<%# Eval("id") %>'>分类权限</a>
+                <a href='admin_updatePwd.aspx?id=<%# Eval("id") %>'>密码</a>
+                <asp:LinkButton ID="lbDelete" runat="server" CommandName="Delete" Text="删除" OnClientClick="return confirm('确定删除吗？')" />
+            </ItemTemplate></asp:TemplateColumn>
+        </Columns>
+    </asp:DataGrid>
+    <asp:Button ID="btDelete" runat="server" Text="删除所选" OnClick="btDelete_OnClick" OnClientClick="return confirm('确定删除所选吗？')" />
+    <webdiyer:AspNetPager ID="AspNetPager2" runat="server" PageSize="20" />
+    <p><asp:Label ID="lblinfo" runat="server" /></p>
+</form>
+</body>
+</html>
