@@ -145,9 +145,16 @@ namespace JALRETEC.Tests
         }
 
         /// <summary>Follows a link button of the page (javascript:__doPostBack) whose target contains the given text.</summary>
-        public Task<string> PostBack(string path, string page, string target)
+        public Task<string> PostBack(string path, string page, string target, string argument = "")
         {
-            return Post(path, page, null, ("__EVENTTARGET", target), ("__EVENTARGUMENT", ""));
+            return Post(path, page, null, ("__EVENTTARGET", target), ("__EVENTARGUMENT", argument));
+        }
+
+        /// <summary>The postback target and argument of the link with the given text.</summary>
+        public static (string Target, string Argument) Link(string page, string text)
+        {
+            Match m = Regex.Match(page, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;([^&]*)&#39;\\)\"[^>]*>" + text + "<");
+            return (m.Groups[1].Value, m.Groups[2].Value);
         }
 
         /// <summary>The postback target of the first link button that follows the marker text in the page.</summary>
