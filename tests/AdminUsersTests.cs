@@ -13,13 +13,6 @@ namespace JALRETEC.Tests
             this.site = site;
         }
 
-        private async Task<Browser> Admin()
-        {
-            Browser b = site.NewBrowser();
-            await b.SignIn("admin", "admin");
-            return b;
-        }
-
         private async Task<string> AddAdmin(Browser b, string name, string pwd)
         {
             string page = await b.Get("/admin_addAdmin.aspx");
@@ -29,7 +22,7 @@ namespace JALRETEC.Tests
         [Fact]
         public async Task NewAdministratorSignsInWithTheDefaultRights()
         {
-            Browser b = await Admin();
+            Browser b = await site.Admin();
             Assert.Contains("添加成功", await AddAdmin(b, "second", "pw2"));
             Assert.Contains("该用户名已经存在", await AddAdmin(b, "second", "other"));
             Assert.Contains("用户名不能为空", await AddAdmin(b, " ", "pw"));
@@ -49,7 +42,7 @@ namespace JALRETEC.Tests
         [Fact]
         public async Task SoftDeletedAdministratorsLeaveTheListAndCannotSignIn()
         {
-            Browser b = await Admin();
+            Browser b = await site.Admin();
             await AddAdmin(b, "leaver1", "pw");
             await AddAdmin(b, "leaver2", "pw");
             string list = await b.Get("/admin_adminList.aspx");
@@ -67,7 +60,7 @@ namespace JALRETEC.Tests
         [Fact]
         public async Task ContactIsEditedForOneselfAndForAnother()
         {
-            Browser b = await Admin();
+            Browser b = await site.Admin();
             await AddAdmin(b, "contact", "pw");
             string id = site.Sql("select ID from jalretec_admin where userName='contact'");
             string page = await b.Get("/admin_editAdmin.aspx?id=" + id);
@@ -85,7 +78,7 @@ namespace JALRETEC.Tests
         [Fact]
         public async Task PermissionsAreSavedAndNamedOnTheDashboard()
         {
-            Browser b = await Admin();
+            Browser b = await site.Admin();
             await AddAdmin(b, "limited", "pw");
             string id = site.Sql("select ID from jalretec_admin where userName='limited'");
             string page = await b.Get("/admin_editAdminQX.aspx?id=" + id);
@@ -103,7 +96,7 @@ namespace JALRETEC.Tests
         [Fact]
         public async Task CategoryRightsChangeWhatTheArticleFormOffers()
         {
-            Browser b = await Admin();
+            Browser b = await site.Admin();
             await AddAdmin(b, "picturer", "pw");
             string id = site.Sql("select ID from jalretec_admin where userName='picturer'");
             string page = await b.Get("/admin_editAdminQX2.aspx?id=" + id);
@@ -121,7 +114,7 @@ namespace JALRETEC.Tests
         [Fact]
         public async Task PasswordsChangeOnlyWithTheRightOldOne()
         {
-            Browser b = await Admin();
+            Browser b = await site.Admin();
             await AddAdmin(b, "pwuser", "old");
             string id = site.Sql("select ID from jalretec_admin where userName='pwuser'");
             Browser own = site.NewBrowser();
@@ -142,7 +135,7 @@ namespace JALRETEC.Tests
         [Fact]
         public async Task SettingsAreCheckedSavedAndShownAtOnce()
         {
-            Browser b = await Admin();
+            Browser b = await site.Admin();
             Assert.Contains("JALRETEC CMS", await b.Get("/index.aspx"));
             string page = await b.Get("/admin_systemConfig.aspx");
             (string, string)[] fields = { ("txtWebname", "Renamed Site"), ("txtDoname", "http://127.0.0.1:" + site.Port + "/"), ("txtDowncopyright", "New Copyright"), ("chbisRewrite", "on"), ("ddlwaterposition", "2") };

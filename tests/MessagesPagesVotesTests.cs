@@ -13,20 +13,13 @@ namespace JALRETEC.Tests
             this.site = site;
         }
 
-        private async Task<Browser> Admin()
-        {
-            Browser b = site.NewBrowser();
-            await b.SignIn("admin", "admin");
-            return b;
-        }
-
         [Fact]
         public async Task MessagesAreReadRepliedAndDeleted()
         {
             site.Sql("insert into jalretec_message(userName,Phone,Content,addIp,Addtime,Isread,Replyuser,Replycontent,Replyaddtime) values ('Visitor1','1','question one','','2026-12-01',0,0,'',''),('Visitor2','2','question two','','2026-12-02',0,0,'','')");
             string one = site.Sql("select ID from jalretec_message where userName='Visitor1'");
             string two = site.Sql("select ID from jalretec_message where userName='Visitor2'");
-            Browser b = await Admin();
+            Browser b = await site.Admin();
             string list = await b.Get("/admin_messageList.aspx");
             Assert.Contains("<td>Visitor1</td><td>1</td><td>question one</td><td>2026-12-01</td><td>未读</td>", list);
             string page = await b.Get("/admin_messageReply.aspx?id=" + one);
@@ -45,7 +38,7 @@ namespace JALRETEC.Tests
         [Fact]
         public async Task SinglePagesAreAddedEditedAndDeleted()
         {
-            Browser b = await Admin();
+            Browser b = await site.Admin();
             string page = await b.Get("/admin_pageAdd.aspx");
             Assert.Contains("操作成功", await b.Post("/admin_pageAdd.aspx", page, "Submit", ("txtTitle", "AboutUs"), ("txtintro", "i"), ("txtcontent", "<p>about</p>")));
             await b.Post("/admin_pageAdd.aspx", page, "Submit", ("txtTitle", "ContactUs"), ("txtintro", "i"), ("txtcontent", "c"));
@@ -63,7 +56,7 @@ namespace JALRETEC.Tests
         [Fact]
         public async Task VoteIsRefusedWithoutTitleValidStartOrOptionsAndAddedWithItsOptions()
         {
-            Browser b = await Admin();
+            Browser b = await site.Admin();
             string page = await b.Get("/admin_voteAdd.aspx");
             (string, string) single = ("rtype", "1");
             Assert.Contains("标题不能为空", await b.Post("/admin_voteAdd.aspx", page, "Submit", single, ("txttitle", ""), ("txtaddtime", "2026-12-01"), ("txtvotelist", "a")));
@@ -81,7 +74,7 @@ namespace JALRETEC.Tests
         {
             site.Sql("insert into jalretec_vote(title,type,max,endtime,count,addtime) values ('Tally',1,1,'',0,'2026-12-01')");
             string vote = site.Sql("select voteid from jalretec_vote where title='Tally'");
-            Browser b = await Admin();
+            Browser b = await site.Admin();
             string page = await b.Get("/admin_voteCAdd.aspx?id=" + vote);
             await b.Post("/admin_voteCAdd.aspx?id=" + vote, page, "Submit", ("txtusername", "Yes"), ("txtcount", "4"));
             await b.Post("/admin_voteCAdd.aspx?id=" + vote, page, "Submit", ("txtusername", "No"), ("txtcount", "6"));

@@ -15,13 +15,6 @@ namespace JALRETEC.Tests
             this.site = site;
         }
 
-        private async Task<Browser> Admin()
-        {
-            Browser b = site.NewBrowser();
-            await b.SignIn("admin", "admin");
-            return b;
-        }
-
         private string AddNews(int type, string title, int adduser)
         {
             site.Sql("insert into jalretec_news(Title,ntype,addtime,adduser,author,clickcount,Content,Intro,ishot,isred,source,Tab,Titleimg) values ('" + title + "'," + type + ",'2026-12-01 10:00:00'," + adduser + ",'a',0,'','',0,0,'','','')");
@@ -31,7 +24,7 @@ namespace JALRETEC.Tests
         [Fact]
         public async Task CategoryTreeIsBuiltAndDeletedOnlyWhenEmpty()
         {
-            Browser b = await Admin();
+            Browser b = await site.Admin();
             string page = await b.Get("/admin_newTypeAdd.aspx");
             Assert.Contains("操作成功", await b.Post("/admin_newTypeAdd.aspx", page, "Submit", ("ddltype", "-1"), ("txttypename", "TreeParent")));
             string parent = site.Sql("select ID from jalretec_newType where typename='TreeParent'");
@@ -58,7 +51,7 @@ namespace JALRETEC.Tests
         public async Task ArticleIsPublishedWithTagsAndDownloadedImageThenEdited()
         {
             File.Copy(Path.Combine(site.Site, "App_Data", "jalretec.sql"), Path.Combine(site.Site, "remote.png"), true);
-            Browser b = await Admin();
+            Browser b = await site.Admin();
             string page = await b.Get("/admin_newsadd.aspx");
             string body = "<p>text<img src=\"http://127.0.0.1:" + site.Port + "/remote.png\" /></p>";
             string answer = await b.Post("/admin_newsadd.aspx", page, "Submit", ("ddltype", "1"), ("txttitle", "PublishedStory"), ("txtcontent", body), ("txttab", "alpha,beta,"),
@@ -85,7 +78,7 @@ namespace JALRETEC.Tests
         public async Task FreeVersionPublishesAtMostFiftyArticles()
         {
             site.Sql("with recursive n(i) as (select 1 union all select i+1 from n where i<50) insert into jalretec_news(Title,ntype,adduser) select 'Filler',99,1 from n");
-            Browser b = await Admin();
+            Browser b = await site.Admin();
             string page = await b.Get("/admin_newsadd.aspx");
             string answer = await b.Post("/admin_newsadd.aspx", page, "Submit", ("ddltype", "1"), ("txttitle", "OverLimit"), ("txtclickcount", "0"));
             site.Sql("delete from jalretec_news where ntype=99");
@@ -98,7 +91,7 @@ namespace JALRETEC.Tests
         {
             string a = AddNews(1, "ListedOne", 1);
             string c = AddNews(2, "ListedTwo", 1);
-            Browser b = await Admin();
+            Browser b = await site.Admin();
             string list = await b.Get("/admin_newslist.aspx");
             await b.Post("/admin_newslist.aspx", list, null, ("__EVENTTARGET", "ddltype"), ("__EVENTARGUMENT", ""), ("ddltype", "2"));
             Assert.EndsWith("/admin_newslist.aspx?tid=2", b.LastUrl);
@@ -148,7 +141,7 @@ namespace JALRETEC.Tests
         public async Task StaticHomePageIsWrittenFromTheSitesOwnAddress()
         {
             AddNews(1, "StaticStory", 1);
-            Browser b = await Admin();
+            Browser b = await site.Admin();
             string list = await b.Get("/admin_newslist.aspx");
             Assert.Contains("操作完成", await b.Post("/admin_newslist.aspx", list, "Button2"));
             Assert.Contains("StaticStory", File.ReadAllText(Path.Combine(site.Site, "index.htm")));
@@ -161,7 +154,7 @@ namespace JALRETEC.Tests
             string used = site.Sql("select ID from jalretec_tab where tabName='usedTag'");
             string rare = site.Sql("select ID from jalretec_tab where tabName='rareTag'");
             string spare = site.Sql("select ID from jalretec_tab where tabName='spareTag'");
-            Browser b = await Admin();
+            Browser b = await site.Admin();
             string list = await b.Get("/admin_tabList.aspx");
             Assert.True(list.IndexOf("usedTag") < list.IndexOf("rareTag"));
 

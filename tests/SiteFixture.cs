@@ -76,6 +76,13 @@ namespace JALRETEC.Tests
             return new Browser("http://127.0.0.1:" + Port);
         }
 
+        public async Task<Browser> Admin()
+        {
+            Browser b = NewBrowser();
+            await b.SignIn("admin", "admin");
+            return b;
+        }
+
         /// <summary>Runs SQL on this fixture's own database and returns what sqlite3 prints.</summary>
         public string Sql(string sql)
         {

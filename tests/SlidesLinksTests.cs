@@ -13,17 +13,10 @@ namespace JALRETEC.Tests
             this.site = site;
         }
 
-        private async Task<Browser> Admin()
-        {
-            Browser b = site.NewBrowser();
-            await b.SignIn("admin", "admin");
-            return b;
-        }
-
         [Fact]
         public async Task SlidesAreAddedEditedListedAndDeleted()
         {
-            Browser b = await Admin();
+            Browser b = await site.Admin();
             string page = await b.Get("/admin_ad.aspx");
             foreach (string title in new[] { "SlideOne", "SlideTwo", "SlideThree" })
             {
@@ -47,7 +40,7 @@ namespace JALRETEC.Tests
         [Fact]
         public async Task CategoriesAreCountedAndDeletedWithTheirRows()
         {
-            Browser b = await Admin();
+            Browser b = await site.Admin();
             string page = await b.Get("/admin_otherTypeAdd.aspx?type=2&mode=1");
             Assert.Contains("<h3>添加链接分类</h3>", page);
             Assert.Contains("分类名不能为空", await b.Post("/admin_otherTypeAdd.aspx?type=2&mode=1", page, "Submit", ("txttypename", " ")));
@@ -66,7 +59,7 @@ namespace JALRETEC.Tests
         [Fact]
         public async Task LinksAreAddedOrderedAndDeletedButLinkOneStaysProtected()
         {
-            Browser b = await Admin();
+            Browser b = await site.Admin();
             string page = await b.Get("/admin_linkAdd.aspx");
             Assert.Contains("操作完成", await b.Post("/admin_linkAdd.aspx", page, "Submit", ("ddltype", "2"), ("txtWebName", "OrderedLink"), ("txturl", "http://o.example"), ("txtqq", "1"), ("txtintro", "i")));
             string id = site.Sql("select ID from jalretec_friendlink where WebName='OrderedLink'");
@@ -96,7 +89,7 @@ namespace JALRETEC.Tests
         [Fact]
         public async Task KeywordsAreAddedEditedAndDeleted()
         {
-            Browser b = await Admin();
+            Browser b = await site.Admin();
             string page = await b.Get("/admin_key.aspx");
             await b.Post("/admin_key.aspx", page, "Submit", ("txtkeyname", "KeyOne"), ("txturl", "/k1"));
             await b.Post("/admin_key.aspx", page, "Submit", ("txtkeyname", "KeyTwo"), ("txturl", "/k2"));
