@@ -2,6 +2,7 @@
 // RecordCount, PageSize and PageCount, rendered as page links that keep the query string and set page=N.
 namespace Wuqi.Webdiyer
 {
+	using System;
 	using System.Collections.Specialized;
 	using System.Web;
 	using System.Web.UI;
@@ -31,11 +32,12 @@ namespace Wuqi.Webdiyer
 			NameValueCollection query = HttpUtility.ParseQueryString(this.Page.Request.Url.Query);
 			int current;
 			int.TryParse(query["page"], out current);
+			current = Math.Max(current, 1);
 			writer.Write("<div class=\"pager\">");
 			for (int i = 1; i <= this.PageCount; i++)
 			{
 				query["page"] = i.ToString();
-				if (i == current || (current < 1 && i == 1))
+				if (i == current)
 				{
 					writer.Write("<span>" + i + "</span> ");
 				}
