@@ -15,12 +15,6 @@ namespace JALRETEC.Tests
             this.site = site;
         }
 
-        private string AddNews(int type, string title, int adduser)
-        {
-            site.Sql("insert into jalretec_news(Title,ntype,addtime,adduser,author,clickcount,Content,Intro,ishot,isred,source,Tab,Titleimg) values ('" + title + "'," + type + ",'2026-12-01 10:00:00'," + adduser + ",'a',0,'','',0,0,'','','')");
-            return site.Sql("select max(ID) from jalretec_news");
-        }
-
         [Fact]
         public async Task CategoryTreeIsBuiltAndDeletedOnlyWhenEmpty()
         {
@@ -39,7 +33,7 @@ namespace JALRETEC.Tests
             Assert.Contains("请先删除子分类", await b.PostBack("/admin_newTypeList.aspx", list, Browser.Target(list, "fid=" + parent + "'")));
             string children = await b.Get("/admin_newTypeList.aspx?fid=" + parent);
             Assert.Contains("TreeParent一共", children);
-            string article = AddNews(int.Parse(child), "TreeArticle", 1);
+            string article = site.AddNews(int.Parse(child), "TreeArticle");
             Assert.Contains("请先删除该分类下文章", await b.PostBack("/admin_newTypeList.aspx?fid=" + parent, children, Browser.Target(children, "fid=" + child + "'")));
             Assert.Equal("0", site.Sql("select isdelete from jalretec_newType where ID=" + child));
             site.Sql("delete from jalretec_news where ID=" + article);
@@ -89,8 +83,8 @@ namespace JALRETEC.Tests
         [Fact]
         public async Task NewsListFiltersSearchesAndDeletes()
         {
-            string a = AddNews(1, "ListedOne", 1);
-            string c = AddNews(2, "ListedTwo", 1);
+            string a = site.AddNews(1, "ListedOne");
+            string c = site.AddNews(2, "ListedTwo");
             Browser b = await site.Admin();
             string list = await b.Get("/admin_newslist.aspx");
             await b.Post("/admin_newslist.aspx", list, null, ("__EVENTTARGET", "ddltype"), ("__EVENTARGUMENT", ""), ("ddltype", "2"));
@@ -119,11 +113,10 @@ namespace JALRETEC.Tests
         [Fact]
         public async Task EditorSeesOnlyTheCategoriesAndLinksOfItsRights()
         {
-            site.Sql("insert into jalretec_admin(userName,Pwd,QQ,Phone,safe,addcount,logincount,lastip,lasttime,addtime,isdelete,NewsSale) values ('newsEditor','21232f297a57a5a743894a0e4a801fc3','','','110,112',0,0,'','','',0,',a1,b1,')");
-            string editor = site.Sql("select ID from jalretec_admin where userName='newsEditor'");
-            string other = AddNews(1, "OthersStory", 1);
-            string own = AddNews(2, "OwnStory", int.Parse(editor));
-            string hidden = AddNews(2, "HiddenStory", 1);
+            string editor = site.AddAdmin("newsEditor", "110,112", ",a1,b1,");
+            string other = site.AddNews(1, "OthersStory");
+            string own = site.AddNews(2, "OwnStory", adduser: int.Parse(editor));
+            string hidden = site.AddNews(2, "HiddenStory");
             Browser b = site.NewBrowser();
             await b.SignIn("newsEditor", "admin");
             string add = await b.Get("/admin_newsadd.aspx");
@@ -140,7 +133,7 @@ namespace JALRETEC.Tests
         [Fact]
         public async Task StaticHomePageIsWrittenFromTheSitesOwnAddress()
         {
-            AddNews(1, "StaticStory", 1);
+            site.AddNews(1, "StaticStory");
             Browser b = await site.Admin();
             string list = await b.Get("/admin_newslist.aspx");
             Assert.Contains("操作完成", await b.Post("/admin_newslist.aspx", list, "Button2"));

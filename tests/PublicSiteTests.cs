@@ -13,16 +13,10 @@ namespace JALRETEC.Tests
             this.site = site;
         }
 
-        private string AddNews(int type, string title, int hot)
-        {
-            site.Sql("insert into jalretec_news(Title,ntype,addtime,adduser,author,clickcount,Content,Intro,ishot,isred,source,Tab,Titleimg) values ('" + title + "'," + type + ",'2026-12-01 10:00:00',1,'writer',0,'<p>body of " + title + "</p>','', " + hot + ",0,'desk','','/img/" + title + ".jpg')");
-            return site.Sql("select max(ID) from jalretec_news");
-        }
-
         [Fact]
         public async Task HomePageShowsLatestAndHotNewsAndFriendLinks()
         {
-            string id = AddNews(1, "HomeStory", 1);
+            string id = site.AddNews(1, "HomeStory", 1);
             site.Sql("insert into jalretec_friendlink(WebName,url,QQ,Addtime,Intro,adtype,orderindex) values ('FriendSite','http://friend.example','','','',2,5)");
             string home = await site.NewBrowser().Get("/");
             Assert.Contains("href='news_" + id + ".html'>HomeStory</a>", home);
@@ -37,7 +31,7 @@ namespace JALRETEC.Tests
             site.Sql("insert into jalretec_newType(ID,fid,typename,Title,Keywords,Description,isdelete) values (60,-1,'PagedType','','','',0)");
             for (int i = 1; i <= 12; i++)
             {
-                AddNews(60, "Paged" + i.ToString("00"), 0);
+                site.AddNews(60, "Paged" + i.ToString("00"), 0);
             }
             Browser b = site.NewBrowser();
             string first = await b.Get("/newList.aspx?type=60");
@@ -55,7 +49,7 @@ namespace JALRETEC.Tests
         [Fact]
         public async Task ArticleOpensByIdAndByItsHtmlAddress()
         {
-            string id = AddNews(1, "ShownStory", 0);
+            string id = site.AddNews(1, "ShownStory", 0);
             Browser b = site.NewBrowser();
             foreach (string path in new[] { "/shownews.aspx?id=" + id, "/news_" + id + ".html" })
             {

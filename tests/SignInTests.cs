@@ -57,7 +57,7 @@ namespace JALRETEC.Tests
         [Fact]
         public async Task MenuShowsOnlyThePagesOfTheAdminsPermissions()
         {
-            site.Sql("insert into jalretec_admin(userName,Pwd,QQ,Phone,safe,addcount,logincount,lastip,lasttime,addtime,isdelete,NewsSale) values ('editor1','21232f297a57a5a743894a0e4a801fc3','','','110,112',0,0,'','','',0,',')");
+            site.AddAdmin("editor1", "110,112");
             Browser b = site.NewBrowser();
             await b.SignIn("editor1", "admin");
             string menu = await b.Get("/admin_left.aspx");
@@ -73,7 +73,7 @@ namespace JALRETEC.Tests
         {
             for (int i = 100; i <= 110; i++)
             {
-                site.Sql("insert into jalretec_admin(userName,Pwd,QQ,Phone,safe,addcount,logincount,lastip,lasttime,addtime,isdelete,NewsSale) values ('busy" + i + "','x','','','all'," + i + ",0,'','','',0,',')");
+                site.AddAdmin("busy" + i, "all", ",", i);
             }
             Browser b = site.NewBrowser();
             await b.SignIn("admin", "admin");

@@ -83,6 +83,20 @@ namespace JALRETEC.Tests
             return b;
         }
 
+        /// <summary>Puts an article into this fixture's database and returns its ID.</summary>
+        public string AddNews(int type, string title, int hot = 0, int adduser = 1)
+        {
+            Sql("insert into jalretec_news(Title,ntype,addtime,adduser,author,clickcount,Content,Intro,ishot,isred,source,Tab,Titleimg) values ('" + title + "'," + type + ",'2026-12-01 10:00:00'," + adduser + ",'writer',0,'<p>body of " + title + "</p>',''," + hot + ",0,'desk','','/img/" + title + ".jpg')");
+            return Sql("select max(ID) from jalretec_news");
+        }
+
+        /// <summary>Puts an administrator with password "admin" into this fixture's database and returns its ID.</summary>
+        public string AddAdmin(string name, string safe, string newsSale = ",", int addcount = 0)
+        {
+            Sql("insert into jalretec_admin(userName,Pwd,QQ,Phone,safe,addcount,logincount,lastip,lasttime,addtime,isdelete,NewsSale) values ('" + name + "','21232f297a57a5a743894a0e4a801fc3','','','" + safe + "'," + addcount + ",0,'','','',0,'" + newsSale + "')");
+            return Sql("select ID from jalretec_admin where userName='" + name + "'");
+        }
+
         /// <summary>Runs SQL on this fixture's own database and returns what sqlite3 prints.</summary>
         public string Sql(string sql)
         {
