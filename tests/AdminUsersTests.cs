@@ -112,6 +112,21 @@ namespace JALRETEC.Tests
         }
 
         [Fact]
+        public async Task OnlyAdministratorsWithTheListRightChangeOtherAdministrators()
+        {
+            Browser b = await site.Admin();
+            string id = site.AddAdmin("plainEditor", "108,109,110");
+            Browser editor = site.NewBrowser();
+            await editor.SignIn("plainEditor", "admin");
+            string rights = await b.Get("/admin_editAdminQX.aspx?id=" + id);
+            Assert.Contains("没有权限", await editor.Post("/admin_editAdminQX.aspx?id=" + id, rights, "Submit", ("csafe", "all")));
+            Assert.Equal("108,109,110", site.Sql("select safe from jalretec_admin where ID=" + id));
+            string pwd = await b.Get("/admin_updatePwd.aspx?id=1");
+            Assert.Contains("没有权限", await editor.Post("/admin_updatePwd.aspx?id=1", pwd, "Submit", ("txtpwd4", "taken"), ("txtpwd5", "taken")));
+            Assert.Equal("21232f297a57a5a743894a0e4a801fc3", site.Sql("select Pwd from jalretec_admin where ID=1"));
+        }
+
+        [Fact]
         public async Task PasswordsChangeOnlyWithTheRightOldOne()
         {
             Browser b = await site.Admin();

@@ -45,9 +45,11 @@ namespace JALRETEC.Tests
         public async Task ArticleIsPublishedWithTagsAndDownloadedImageThenEdited()
         {
             File.Copy(Path.Combine(site.Site, "App_Data", "jalretec.sql"), Path.Combine(site.Site, "remote.png"), true);
+            File.Copy(Path.Combine(site.Site, "App_Data", "jalretec.sql"), Path.Combine(site.Site, "remote.txt"), true);
             Browser b = await site.Admin();
             string page = await b.Get("/admin_newsadd.aspx");
-            string body = "<p>text<img src=\"http://127.0.0.1:" + site.Port + "/remote.png\" /></p>";
+            Assert.Contains("1 &lt; 2", await b.Get("/admin_newsadd.aspx?mes=1 < 2"));
+            string body = "<p>text<img src=\"http://127.0.0.1:" + site.Port + "/remote.png\" /><img src=\"http://127.0.0.1:" + site.Port + "/remote.txt\" /></p>";
             string answer = await b.Post("/admin_newsadd.aspx", page, "Submit", ("ddltype", "1"), ("txttitle", "PublishedStory"), ("txtcontent", body), ("txttab", "alpha,beta,"),
                 ("txtauthor", "admin"), ("txtsource", "desk"), ("txtclickcount", "3"), ("txtaddtime", "2026-12-05 09:00:00"), ("chbhot", "on"), ("chbdown", "on"));
             Assert.Contains("添加成功,下载图片1张&tid=1", answer);
@@ -57,6 +59,7 @@ namespace JALRETEC.Tests
             Assert.Contains("<img src=\"" + folder, content);
             string saved = content.Substring(content.IndexOf(folder)).Split('"')[0];
             Assert.True(File.Exists(site.Site + saved), saved);
+            Assert.Contains("/remote.txt", content);
             Assert.Equal("1|0|3", site.Sql("select ishot,isred,clickcount from jalretec_news where ID=" + id));
             Assert.Equal("alpha|1\nbeta|1", site.Sql("select tabName,count1 from jalretec_tab where tabName in ('alpha','beta') order by tabName"));
 
@@ -128,6 +131,8 @@ namespace JALRETEC.Tests
             Assert.Contains("admin_newsadd.aspx?id=" + own, Row(list, own));
             Assert.Contains("LinkButton1", Row(list, own));
             Assert.DoesNotContain("admin_newsadd.aspx?id=" + hidden, list);
+            await b.Post("/admin_newslist.aspx?key=Story", list, "btDelete", ("id", other + "," + own));
+            Assert.Equal(other, site.Sql("select group_concat(ID) from jalretec_news where ID in (" + other + "," + own + ")"));
         }
 
         [Fact]
@@ -137,6 +142,11 @@ namespace JALRETEC.Tests
             Browser b = await site.Admin();
             string list = await b.Get("/admin_newslist.aspx");
             Assert.Contains("操作完成", await b.Post("/admin_newslist.aspx", list, "Button2"));
+            Assert.Contains("StaticStory", File.ReadAllText(Path.Combine(site.Site, "index.htm")));
+            site.Sql("update jalretec_news set addtime='soon' where Title='StaticStory'");
+            string answer = await b.Post("/admin_newslist.aspx", list, "Button2");
+            site.Sql("delete from jalretec_news where Title='StaticStory'");
+            Assert.Contains("首页读取失败", answer);
             Assert.Contains("StaticStory", File.ReadAllText(Path.Combine(site.Site, "index.htm")));
         }
 

@@ -17,11 +17,14 @@ namespace JALRETEC.Tests
         public async Task HomePageShowsLatestAndHotNewsAndFriendLinks()
         {
             string id = site.AddNews(1, "HomeStory", 1);
-            site.Sql("insert into jalretec_friendlink(WebName,url,QQ,Addtime,Intro,adtype,orderindex) values ('FriendSite','http://friend.example','','','',2,5)");
+            string qa = site.AddNews(1, "Q&A", 1);
+            site.Sql("insert into jalretec_friendlink(WebName,url,QQ,Addtime,Intro,adtype,orderindex) values ('FriendSite','http://friend.example','','','',2,5),('Tom & Jerry','http://tj.example/?a=1&b=2','','','',2,4)");
             string home = await site.NewBrowser().Get("/");
             Assert.Contains("href='news_" + id + ".html'>HomeStory</a>", home);
             Assert.Contains("<li><a target='_blank' href='news_" + id + ".html'>HomeStory</a></li>", home);
             Assert.Contains("title='FriendSite'>FriendSite</a>", home);
+            Assert.Contains("href='news_" + qa + ".html'>Q&amp;A</a>", home);
+            Assert.Contains("<a href='http://tj.example/?a=1&amp;b=2' target='_blank' title='Tom &amp; Jerry'>Tom &amp; Jerry</a>", home);
             Assert.Contains("Powered by", home);
         }
 
@@ -49,14 +52,14 @@ namespace JALRETEC.Tests
         [Fact]
         public async Task ArticleOpensByIdAndByItsHtmlAddress()
         {
-            string id = site.AddNews(1, "ShownStory", 0);
+            string id = site.AddNews(1, "ShownStory & Co", 0);
             Browser b = site.NewBrowser();
             foreach (string path in new[] { "/shownews.aspx?id=" + id, "/news_" + id + ".html" })
             {
                 string page = await b.Get(path);
-                Assert.Contains("<h2>ShownStory</h2>", page);
+                Assert.Contains("<h2>ShownStory &amp; Co</h2>", page);
                 Assert.Contains("作者：writer　来源：desk", page);
-                Assert.Contains("<p>body of ShownStory</p>", page);
+                Assert.Contains("<p>body of ShownStory & Co</p>", page);
             }
         }
 
@@ -64,12 +67,13 @@ namespace JALRETEC.Tests
         public async Task MessageWithAWrongCodeIsRefusedAndNotStored()
         {
             Browser b = site.NewBrowser();
-            string page = await b.Get("/message.aspx");
+            string page = await b.Get("/message.aspx?from=O'Brien");
             Assert.Contains("CheckCode.aspx", page);
             await b.Get("/CheckCode.aspx");
             string count = site.Sql("select count(1) from jalretec_message");
-            string answer = await b.Post("/message.aspx", page, "Button1", ("txtusername", "Guest"), ("txtphone", "1"), ("txtqq", "2"), ("txtcontent", "hello"), ("txtNumber", "!!!!"));
+            string answer = await b.Post("/message.aspx?from=O'Brien", page, "Button1", ("txtusername", "Guest"), ("txtphone", "1"), ("txtqq", "2"), ("txtcontent", "hello"), ("txtNumber", "!!!!"));
             Assert.Contains("验证码不正确", answer);
+            Assert.Contains("location.href='http://127.0.0.1:" + site.Port + "/message.aspx?from=O\\u0027Brien'", answer);
             Assert.Equal(count, site.Sql("select count(1) from jalretec_message"));
         }
     }

@@ -36,13 +36,17 @@ namespace JALRETEC.Tests
         [Fact]
         public async Task WrongPasswordsAreCountedUntilTheFifthLocksOut()
         {
+            site.AddAdmin("forgetful", "110");
             Browser b = site.NewBrowser();
             for (int i = 1; i <= 5; i++)
             {
-                Assert.Contains("用户名或密码错误,已经输错" + i + "次", await b.SignIn("admin", "wrong"));
+                Assert.Contains("用户名或密码错误,已经输错" + i + "次", await b.SignIn("forgetful", "wrong"));
             }
-            Assert.Contains("您已经连续输错五次", await b.SignIn("admin", "admin"));
+            Assert.Contains("您已经连续输错五次", await b.SignIn("forgetful", "admin"));
             Assert.Null(b.Cookie("aid"));
+            Browser fresh = site.NewBrowser();
+            Assert.Contains("您已经连续输错五次", await fresh.SignIn("forgetful", "admin"));
+            Assert.Null(fresh.Cookie("aid"));
         }
 
         [Fact]
@@ -52,6 +56,24 @@ namespace JALRETEC.Tests
             Assert.Contains("用户名不能为空", await b.SignIn(" ", "admin"));
             Assert.Contains("密码不能为空", await b.SignIn("admin", ""));
             Assert.Null(b.Cookie("aid"));
+        }
+
+        [Fact]
+        public async Task AdminPagesRunOnlyForTheSignedInAdmin()
+        {
+            Browser b = await site.Admin();
+            string page = await b.Get("/admin_pageAdd.aspx");
+            await b.Get("/admin_exit.aspx");
+            Assert.Contains("window.parent.location.href='/admin_login.aspx'", await b.Post("/admin_pageAdd.aspx", page, "Submit", ("txtTitle", "AfterExit"), ("txtintro", "i"), ("txtcontent", "c")));
+            Assert.Equal("0", site.Sql("select count(1) from jalretec_page where Title='AfterExit'"));
+
+            Browser cookieOnly = site.NewBrowser();
+            cookieOnly.Cookies.Add(new System.Uri("http://127.0.0.1:" + site.Port), new System.Net.Cookie("aid", "1"));
+            foreach (string path in new[] { "/admin_adminList.aspx", "/admin_linkAdd.aspx", "/admin_top.aspx", "/admin_left.aspx", "/admin_main1.aspx" })
+            {
+                Assert.Equal("<script>window.parent.location.href='/admin_login.aspx'</script>", await cookieOnly.Get(path));
+            }
+            Assert.Contains("1 &lt; 2！", await cookieOnly.Get("/admin_login.aspx?errstr=1 < 2"));
         }
 
         [Fact]

@@ -85,14 +85,14 @@ namespace JALRETEC.Web
                      }
                      if (Request.QueryString["mes"] != null)
                      {
-                         this.lblinfo.Text = Request.QueryString["mes"];
+                         this.lblinfo.Text = Server.HtmlEncode(Request.QueryString["mes"]);
                      }
                  }
                  else
                  {
                      if (Request.QueryString["mes"] != null)
                      {
-                         this.lblinfo.Text = Request.QueryString["mes"];
+                         this.lblinfo.Text = Server.HtmlEncode(Request.QueryString["mes"]);
                      }
                      this.txtaddtime.Text = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                      if (Request.QueryString["tid"] != "")
@@ -151,13 +151,19 @@ namespace JALRETEC.Web
          {
              string nameEx = imgStr.Substring(imgStr.LastIndexOf("/") + 1);
              string ex=Path.GetExtension(nameEx); 
+             if (!Regex.IsMatch(ex, @"^\.(jpg|jpeg|gif|png|bmp)$", RegexOptions.IgnoreCase))//只保存图片
+             {
+                 return "";
+             }
              string ImgReName = string.Format("{0:yyyyMMddHHmmssffff}", DateTime.Now) + ex;
 
              ImgReName = filepath + "/" + ImgReName;
 
 
-             WebClient wc = new WebClient();
-             wc.DownloadFile(imgStr, System.Web.HttpContext.Current.Server.MapPath(ImgReName));
+             using (WebClient wc = new WebClient())
+             {
+                 wc.DownloadFile(imgStr, System.Web.HttpContext.Current.Server.MapPath(ImgReName));
+             }
              return ImgReName;
          }
         protected void Submit_Click(object sender, System.EventArgs e)
@@ -219,7 +225,7 @@ namespace JALRETEC.Web
                         if (al[i].ToString().IndexOf("http://") != -1)
                         {
                             reStr=SaveImg(filepath, al[i].ToString());
-                            downcount++;
+                            if (reStr != "") downcount++;
                         }
                         if (reStr.Trim() != "")
                         {

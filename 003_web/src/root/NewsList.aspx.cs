@@ -144,8 +144,22 @@ namespace JALRETEC.Web
         protected void MyDataGrid_DeleteCommand(object source, DataGridCommandEventArgs e)
         {
             int id = int.Parse(this.MyDataGrid.DataKeys[e.Item.ItemIndex].ToString());
+            if (!canDelete(id))
+            {
+                Response.Write("<script>alert('没有权限！');location.href='" + System.Web.HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
+                return;
+            }
             new JALRETEC.BLL.Jalretec_news().Delete(id);
-            Response.Write("<script>alert('删除成功！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+            Response.Write("<script>alert('删除成功！');location.href='" + System.Web.HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
+        }
+
+        /// <summary>
+        /// 删除权限：与列表中显示删除按钮的条件相同
+        /// </summary>
+        private bool canDelete(int id)
+        {
+            JALRETEC.Model.Jalretec_news news = new JALRETEC.BLL.Jalretec_news().GetModel(id);
+            return news != null && (admin.NewsSale.IndexOf(",c" + news.Ntype + ",") != -1 || admin.safe == "all" || admin.ID == news.Adduser);
         }
 
         protected void btDelete_OnClick(object sender, System.EventArgs e)
@@ -153,31 +167,36 @@ namespace JALRETEC.Web
             string IDList = Request.Form["id"];
             if (string.IsNullOrEmpty(IDList))
             {
-                Response.Write("<script>alert('没有选择任何数据！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                Response.Write("<script>alert('没有选择任何数据！');location.href='" + System.Web.HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
             }
             else
             {
                 string[] id = IDList.Split(',');
                 for (int i = 0; i < id.Length; i++)
                 {
-                    if (id[i] != "")
+                    if (id[i] != "" && canDelete(int.Parse(id[i])))
                     {
                         new JALRETEC.BLL.Jalretec_news().Delete(int.Parse(id[i]));
                     }
                 }
-                Response.Write("<script>alert('操作完成！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                Response.Write("<script>alert('操作完成！');location.href='" + System.Web.HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
             }
         }
 
         protected void Button2_Click(object sender, System.EventArgs e)
         {
             string code=GetHtml(new JALRETEC.BLL.Jalretec_sysconfig().GetModelByCache(1).Doname + "/index.aspx", "utf-8");
+            if (code == "")
+            {
+                Response.Write("<script>alert('首页读取失败！');location.href='" + System.Web.HttpUtility.JavaScriptStringEncode(this.Request.Url.AbsoluteUri) + "'</script>");
+                return;
+            }
             FileStream filestream =System.IO.File.Create(Server.MapPath("~/index.htm"));
             StreamWriter textwrite=new StreamWriter(filestream,System.Text.Encoding.UTF8);
             textwrite.Write(code);
             textwrite.Close();
             filestream.Close();
-            Response.Write("<script>alert('操作完成！');location.href='" + this.Request.Url.AbsoluteUri + "'</script>");
+            Response.Write("<script>alert('操作完成！');location.href='" + System.Web.HttpUtility.JavaScriptStringEncode(this.Request.Url.AbsoluteUri) + "'</script>");
         }
          /// <summary> 
         /// 获取页面内容 
@@ -195,8 +214,8 @@ namespace JALRETEC.Web
                 Encoding encoding = Encoding.Default; 
                 if (!string.IsNullOrEmpty(charSet) && Encoding.GetEncoding(charSet) != Encoding.Default) 
                     encoding = Encoding.GetEncoding(charSet); 
-                StreamReader streamReader = new StreamReader(streamReceive, encoding); 
-                html = streamReader.ReadToEnd(); 
+                using (StreamReader streamReader = new StreamReader(streamReceive, encoding)) 
+                    html = streamReader.ReadToEnd(); 
             } 
             catch (Exception) 
             { 

@@ -104,7 +104,7 @@ namespace JALRETEC.Web
                 model.typename = this.txttypename.Text.Trim();
                 if (model.typename == "")
                 {
-                    Response.Write("<script>alert('分类名不能为空！');location.href='" + this.Request.Url.AbsoluteUri + "'</script>");
+                    Response.Write("<script>alert('分类名不能为空！');location.href='" + System.Web.HttpUtility.JavaScriptStringEncode(this.Request.Url.AbsoluteUri) + "'</script>");
                     return;
                 }
                 new JALRETEC.BLL.Jalretec_newType().Add(model);
@@ -115,7 +115,7 @@ namespace JALRETEC.Web
             }
             else
             {
-                Response.Write("<script>alert('操作成功！');location.href='" + this.Request.Url.AbsoluteUri + "'</script>");
+                Response.Write("<script>alert('操作成功！');location.href='" + System.Web.HttpUtility.JavaScriptStringEncode(this.Request.Url.AbsoluteUri) + "'</script>");
             }
         }
     }

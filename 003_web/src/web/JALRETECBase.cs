@@ -33,22 +33,22 @@ namespace JALRETEC.Web
                     {
                         if (newDS.Tables[0].Rows[i]["isred"].ToString() == "1")
                         {
-                            str += "<li><span class='r'>" + DateTime.Parse(newDS.Tables[0].Rows[i]["addtime"].ToString()).ToString("MM.dd") + "</span><a target='_blank' href='news_" + newDS.Tables[0].Rows[i]["id"] + ".html'><b style='color:red'>" + getStr(newDS.Tables[0].Rows[i]["title"].ToString(), strlen, "..")+ "</b></a></li>";
+                            str += "<li><span class='r'>" + DateTime.Parse(newDS.Tables[0].Rows[i]["addtime"].ToString()).ToString("MM.dd") + "</span><a target='_blank' href='news_" + newDS.Tables[0].Rows[i]["id"] + ".html'><b style='color:red'>" + HttpUtility.HtmlEncode(getStr(newDS.Tables[0].Rows[i]["title"].ToString(), strlen, ".."))+ "</b></a></li>";
                         }
                         else
                         {
-                            str += "<li><span class='r'>" + DateTime.Parse(newDS.Tables[0].Rows[i]["addtime"].ToString()).ToString("MM.dd") + "</span><a target='_blank' href='news_" + newDS.Tables[0].Rows[i]["id"] + ".html'>" + getStr(newDS.Tables[0].Rows[i]["title"].ToString(), strlen, "..") + "</a></li>";
+                            str += "<li><span class='r'>" + DateTime.Parse(newDS.Tables[0].Rows[i]["addtime"].ToString()).ToString("MM.dd") + "</span><a target='_blank' href='news_" + newDS.Tables[0].Rows[i]["id"] + ".html'>" + HttpUtility.HtmlEncode(getStr(newDS.Tables[0].Rows[i]["title"].ToString(), strlen, "..")) + "</a></li>";
                         }
                     }
                     else
                     {
                         if (newDS.Tables[0].Rows[i]["isred"].ToString() == "1")
                         {
-                            str += "<li><a target='_blank' href='news_" + newDS.Tables[0].Rows[i]["id"] + ".html'><b style='color:red'>" + getStr(newDS.Tables[0].Rows[i]["title"].ToString(), strlen, "..") + "</b></a></li>";
+                            str += "<li><a target='_blank' href='news_" + newDS.Tables[0].Rows[i]["id"] + ".html'><b style='color:red'>" + HttpUtility.HtmlEncode(getStr(newDS.Tables[0].Rows[i]["title"].ToString(), strlen, "..")) + "</b></a></li>";
                         }
                         else
                         {
-                            str += "<li><a target='_blank' href='news_" + newDS.Tables[0].Rows[i]["id"] + ".html'>" + getStr(newDS.Tables[0].Rows[i]["title"].ToString(), strlen, "..") + "</a></li>";
+                            str += "<li><a target='_blank' href='news_" + newDS.Tables[0].Rows[i]["id"] + ".html'>" + HttpUtility.HtmlEncode(getStr(newDS.Tables[0].Rows[i]["title"].ToString(), strlen, "..")) + "</a></li>";
                         }
                     }
                 }
@@ -58,22 +58,22 @@ namespace JALRETEC.Web
                     {
                         if (newDS.Tables[0].Rows[i]["isred"].ToString() == "1")
                         {
-                            str += "<li><span class='r'>" + DateTime.Parse(newDS.Tables[0].Rows[i]["addtime"].ToString()).ToString("MM.dd") + "</span><a target='_blank' href='shownews.aspx?id=" + newDS.Tables[0].Rows[i]["id"] + "'><b style='color:red'>" + getStr(newDS.Tables[0].Rows[i]["title"].ToString(), strlen, "..") + "</b></a></li>";
+                            str += "<li><span class='r'>" + DateTime.Parse(newDS.Tables[0].Rows[i]["addtime"].ToString()).ToString("MM.dd") + "</span><a target='_blank' href='shownews.aspx?id=" + newDS.Tables[0].Rows[i]["id"] + "'><b style='color:red'>" + HttpUtility.HtmlEncode(getStr(newDS.Tables[0].Rows[i]["title"].ToString(), strlen, "..")) + "</b></a></li>";
                         }
                         else
                         {
-                            str += "<li><span class='r'>" + DateTime.Parse(newDS.Tables[0].Rows[i]["addtime"].ToString()).ToString("MM.dd") + "</span><a target='_blank' href='shownews.aspx?id=" + newDS.Tables[0].Rows[i]["id"] + "'>" + getStr(newDS.Tables[0].Rows[i]["title"].ToString(), strlen, "..") + "</a></li>";
+                            str += "<li><span class='r'>" + DateTime.Parse(newDS.Tables[0].Rows[i]["addtime"].ToString()).ToString("MM.dd") + "</span><a target='_blank' href='shownews.aspx?id=" + newDS.Tables[0].Rows[i]["id"] + "'>" + HttpUtility.HtmlEncode(getStr(newDS.Tables[0].Rows[i]["title"].ToString(), strlen, "..")) + "</a></li>";
                         }
                     }
                     else
                     {
                         if (newDS.Tables[0].Rows[i]["isred"].ToString() == "1")
                         {
-                            str += "<li><a target='_blank' href='shownews.aspx?id=" + newDS.Tables[0].Rows[i]["id"] + "'><b style='color:red'>" + getStr(newDS.Tables[0].Rows[i]["title"].ToString(), strlen, "..") + "</b></a></li>";
+                            str += "<li><a target='_blank' href='shownews.aspx?id=" + newDS.Tables[0].Rows[i]["id"] + "'><b style='color:red'>" + HttpUtility.HtmlEncode(getStr(newDS.Tables[0].Rows[i]["title"].ToString(), strlen, "..")) + "</b></a></li>";
                         }
                         else
                         {
-                            str += "<li><a target='_blank' href='shownews.aspx?id=" + newDS.Tables[0].Rows[i]["id"] + "'>" + getStr(newDS.Tables[0].Rows[i]["title"].ToString(), strlen, "..") + "</a></li>";
+                            str += "<li><a target='_blank' href='shownews.aspx?id=" + newDS.Tables[0].Rows[i]["id"] + "'>" + HttpUtility.HtmlEncode(getStr(newDS.Tables[0].Rows[i]["title"].ToString(), strlen, "..")) + "</a></li>";
                         }
                     }
                 }
@@ -93,7 +93,7 @@ namespace JALRETEC.Web
             DataSet ds = PageCountBLL.GetPageList("*", "Jalretec_friendlink", "adtype=" + type, "id", "orderindex", false, "1", "100");
             for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
             {
-                str += "<a href='" + ds.Tables[0].Rows[i]["url"] + "' target='_blank' title='" + ds.Tables[0].Rows[i]["WebName"] + "'>" + ds.Tables[0].Rows[i]["WebName"] + "</a>&nbsp;";
+                str += "<a href='" + HttpUtility.HtmlEncode(ds.Tables[0].Rows[i]["url"].ToString()) + "' target='_blank' title='" + HttpUtility.HtmlEncode(ds.Tables[0].Rows[i]["WebName"].ToString()) + "'>" + HttpUtility.HtmlEncode(ds.Tables[0].Rows[i]["WebName"].ToString()) + "</a>&nbsp;";
             }
             return str;
         }

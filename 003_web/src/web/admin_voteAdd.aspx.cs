@@ -36,19 +36,25 @@ namespace JALRETEC.Web
             }
             else
             {
-                model.Max = int.Parse(txtmax.Text);
+                int max;
+                if (!int.TryParse(txtmax.Text, out max))
+                {
+                    Response.Write("<script>alert('最多可选项不正确！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
+                    return;
+                }
+                model.Max = max;
                 model.Type = 2;
             }
             model.title = txttitle.Text;
             #region 判断数据正确性
             if (model.title == "")
             {
-                Response.Write("<script>alert('标题不能为空！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                Response.Write("<script>alert('标题不能为空！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
                 return;
             }
                 if (model.Addtime == "")
                 {
-                    Response.Write("<script>alert('开始时间不能为空！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                    Response.Write("<script>alert('开始时间不能为空！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
                     return;
                 }
                 else
@@ -59,7 +65,7 @@ namespace JALRETEC.Web
                     }
                     catch
                     {
-                        Response.Write("<script>alert('开始时间不正确！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                        Response.Write("<script>alert('开始时间不正确！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
                         return;
                     }
                 }
@@ -73,20 +79,20 @@ namespace JALRETEC.Web
                     }
                     catch
                     {
-                        Response.Write("<script>alert('结束时间不正确！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                        Response.Write("<script>alert('结束时间不正确！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
                         return;
                     }
                 }
                 if (txtvotelist.Text == "")
                 {
-                    Response.Write("<script>alert('可选项不能为空！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                    Response.Write("<script>alert('可选项不能为空！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
                     return;
                 }
             #endregion
                 new JALRETEC.BLL.Jalretec_vote().Add(model);
             int tid= new JALRETEC.BLL.Jalretec_vote().GetMaxId();
             
-            string[] list = txtvotelist.Text.Split();
+            string[] list = txtvotelist.Text.Split(new char[] { '\r', '\n' });//每行一个
             for (int i = 0; i < list.Length; i++)
             {
                 if (list[i] != "")
@@ -99,7 +105,7 @@ namespace JALRETEC.Web
                 }
             }
 
-            Response.Write("<script>alert('添加成功！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+            Response.Write("<script>alert('添加成功！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
         }
     }
 }

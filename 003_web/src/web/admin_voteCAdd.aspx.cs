@@ -27,7 +27,13 @@ namespace JALRETEC.Web
             int tid = int.Parse(Request.QueryString["id"]);
             JALRETEC.Model.Jalretec_voteitem model = new JALRETEC.Model.Jalretec_voteitem();
             model.title = txtusername.Text;
-            model.Count = int.Parse(txtcount.Text);
+            int count;
+            if (!int.TryParse(txtcount.Text, out count))
+            {
+                Response.Write("<script>alert('票数不正确！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
+                return;
+            }
+            model.Count = count;
             model.Vid = tid;
             new JALRETEC.BLL.Jalretec_voteitem().Add(model);
             new JALRETEC.BLL.Jalretec_vote().setCount(int.Parse(Request.QueryString["id"]));

@@ -64,19 +64,25 @@ namespace JALRETEC.Web
             }
             else
             {
-                model.Max = int.Parse(txtmax.Text);
+                int max;
+                if (!int.TryParse(txtmax.Text, out max))
+                {
+                    Response.Write("<script>alert('最多可选项不正确！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
+                    return;
+                }
+                model.Max = max;
                 model.Type = 2;
             }
             model.title = txttitle.Text;
             #region 判断数据正确性
             if (model.title == "")
             {
-                Response.Write("<script>alert('标题不能为空！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                Response.Write("<script>alert('标题不能为空！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
                 return;
             }
                 if (model.Addtime == "")
                 {
-                    Response.Write("<script>alert('开始时间不能为空！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                    Response.Write("<script>alert('开始时间不能为空！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
                     return;
                 }
                 else
@@ -87,7 +93,7 @@ namespace JALRETEC.Web
                     }
                     catch
                     {
-                        Response.Write("<script>alert('开始时间不正确！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                        Response.Write("<script>alert('开始时间不正确！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
                         return;
                     }
                 }
@@ -101,13 +107,13 @@ namespace JALRETEC.Web
                     }
                     catch
                     {
-                        Response.Write("<script>alert('结束时间不正确！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                        Response.Write("<script>alert('结束时间不正确！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
                         return;
                     }
                 }
             #endregion
             new JALRETEC.BLL.Jalretec_vote().Update(model);
-            Response.Write("<script>alert('修改成功！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+            Response.Write("<script>alert('修改成功！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
         }
         protected void GridView1_RowEditing(object sender, GridViewEditEventArgs e)
         {
@@ -123,10 +129,16 @@ namespace JALRETEC.Web
             int itemId = int.Parse(GridView1.DataKeys[e.RowIndex].Value.ToString());
             JALRETEC.Model.Jalretec_voteitem model = new JALRETEC.BLL.Jalretec_voteitem().GetModel(itemId);
             model.title = ((TextBox)GridView1.Rows[e.RowIndex].FindControl("txttitle")).Text;
-            model.Count = int.Parse(((TextBox)GridView1.Rows[e.RowIndex].FindControl("txtvoteCount")).Text);
+            int count;
+            if (!int.TryParse(((TextBox)GridView1.Rows[e.RowIndex].FindControl("txtvoteCount")).Text, out count))
+            {
+                Response.Write("<script>alert('票数不正确！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
+                return;
+            }
+            model.Count = count;
             new JALRETEC.BLL.Jalretec_voteitem().Update(model);
             new JALRETEC.BLL.Jalretec_vote().setCount(int.Parse(Request.QueryString["id"]));
-            Response.Write("<script>alert('修改成功！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+            Response.Write("<script>alert('修改成功！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
 
         }
         protected void GridView1_RowCancelingEdit(object sender, GridViewCancelEditEventArgs e)
@@ -139,7 +151,7 @@ namespace JALRETEC.Web
 
             new JALRETEC.BLL.Jalretec_voteitem().Delete(itemId);
             new JALRETEC.BLL.Jalretec_vote().setCount(int.Parse(Request.QueryString["id"]));
-            Response.Write("<script>alert('删除成功！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+            Response.Write("<script>alert('删除成功！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
         }
     }
 }

@@ -49,7 +49,7 @@ namespace JALRETEC.Web
             new JALRETEC.BLL.Jalretec_vote().Delete(voteId);
 
             new JALRETEC.BLL.Jalretec_voteitem().deleteByTid(voteId);
-            Response.Write("<script>alert('操作完成！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+            Response.Write("<script>alert('操作完成！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
 
         }
         protected void MyDataGrid_ItemDataBound(Object sender, DataGridItemEventArgs e)
@@ -66,7 +66,7 @@ namespace JALRETEC.Web
             string[] ids = (Request.Form["id"] ?? "").Split(',');
             if (string.IsNullOrEmpty(Request.Form["id"]))
             {
-                Response.Write("<script>alert('没有选择任何数据！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                Response.Write("<script>alert('没有选择任何数据！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
                 return;
             }
 
@@ -80,7 +80,7 @@ namespace JALRETEC.Web
                 }
             }
 
-            Response.Write("<script>alert('操作完成！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+            Response.Write("<script>alert('操作完成！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
         }
     }
 }

@@ -10,7 +10,7 @@
     <h2><%= newType.typename %></h2>
     <ul>
     <% foreach (System.Data.DataRow r in newDS.Tables[0].Rows) { %>
-        <li><a href="<%= isr == 1 ? "news_" + r["id"] + ".html" : "shownews.aspx?id=" + r["id"] %>"><img src="<%= r["Titleimg"] %>" alt="" width="120" /><br /><%= r["title"] %></a> <%= r["addtime"] %></li>
+        <li><a href="<%= isr == 1 ? "news_" + r["id"] + ".html" : "shownews.aspx?id=" + r["id"] %>"><img src="<%= r["Titleimg"] %>" alt="" width="120" /><br /><%: r["title"] %></a> <%= r["addtime"] %></li>
     <% } %>
     </ul>
     <webdiyer:AspNetPager ID="AspNetPager2" runat="server" PageSize="10" />

@@ -18,10 +18,11 @@ namespace JALRETEC.Web
 
         protected void Button1_Click(object sender, EventArgs e)
         {
-            string check = Session["CheckCode"].ToString();
+            string check = Session["CheckCode"] as string;
+            Session.Remove("CheckCode");//验证码只用一次
             if (check != txtNumber.Text.Trim().ToUpper())
             {
-                Response.Write("<script>alert('验证码不正确！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                Response.Write("<script>alert('验证码不正确！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
                 return;
             }
             //创建Model
@@ -38,7 +39,7 @@ namespace JALRETEC.Web
             model.userName = txtusername.Text;
             new JALRETEC.BLL.Jalretec_message().Add(model);
 
-            Response.Write("<script>alert('留言成功！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+            Response.Write("<script>alert('留言成功！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
             return;
         }
     }

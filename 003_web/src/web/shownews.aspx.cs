@@ -15,9 +15,15 @@ namespace JALRETEC.Web
             {
                 sys = getConfig();
                 //获取传入参数
-                int id = int.Parse(Request.QueryString["id"]);
+                int id;
+                int.TryParse(Request.QueryString["id"], out id);
                 //创建Model
                 news = new JALRETEC.BLL.Jalretec_news().GetModel(id);
+                if (news == null)//没有这篇文章
+                {
+                    Response.StatusCode = 404;
+                    Response.End();
+                }
             }
         }
     }

@@ -68,14 +68,14 @@ namespace JALRETEC.Web
             int i = JALRETEC.BLL.PageCountBLL.getCount("jalretec_newtype", "fid=" + id + " and isdelete=0");
             if (i > 0)
             {
-                Response.Write("<script>alert('请先删除子分类！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                Response.Write("<script>alert('请先删除子分类！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
             }
             else  
             {
                 i = JALRETEC.BLL.PageCountBLL.getCount("Jalretec_news", "ntype=" + id);
                 if (i > 0)
                 {
-                    Response.Write("<script>alert('请先删除该分类下文章！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                    Response.Write("<script>alert('请先删除该分类下文章！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
                 }
                 else
                 {
@@ -83,7 +83,7 @@ namespace JALRETEC.Web
                     model.Isdelete = 1;
                     new JALRETEC.BLL.Jalretec_newType().Update(model);
                     new JALRETEC.BLL.Jalretec_news().deleteByTid(id);
-                    Response.Write("<script>alert('操作完成！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                    Response.Write("<script>alert('操作完成！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
                 }
             }
         }

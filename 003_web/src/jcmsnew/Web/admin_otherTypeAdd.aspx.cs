@@ -63,7 +63,7 @@ namespace JALRETEC.Web
             model.typename = txttypename.Text.Trim();
             if (model.typename == "")
             {
-                Response.Write("<script>alert('分类名不能为空！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                Response.Write("<script>alert('分类名不能为空！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
             }
             else
             {
@@ -81,7 +81,7 @@ namespace JALRETEC.Web
                 }
                 else
                 {
-                    Response.Write("<script>alert('操作成功！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                    Response.Write("<script>alert('操作成功！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
                 }
             }
         }

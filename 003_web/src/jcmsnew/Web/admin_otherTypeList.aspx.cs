@@ -79,7 +79,7 @@ namespace JALRETEC.Web
             {
                 new JALRETEC.BLL.Jalretec_friendlink().deleteByTid(id);
             }
-            Response.Write("<script>alert('操作完成！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+            Response.Write("<script>alert('操作完成！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
         }
     }
 }

@@ -58,7 +58,7 @@ namespace JALRETEC.Web
             {
                 new JALRETEC.BLL.Jalretec_page().Add(model);
             }
-            Response.Write("<script>alert('操作成功！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+            Response.Write("<script>alert('操作成功！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
         }
     }
 }

@@ -64,7 +64,7 @@ namespace JALRETEC.Web
         {
             int id = int.Parse(this.MyDataGrid.DataKeys[e.Item.ItemIndex].ToString());
             new JALRETEC.BLL.Jalretec_page().Delete(id);
-            Response.Write("<script>alert('删除成功！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+            Response.Write("<script>alert('删除成功！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
         }
 
         protected void btDelete_OnClick(object sender, EventArgs e)
@@ -72,7 +72,7 @@ namespace JALRETEC.Web
             string IDList = Request.Form["id"];
             if (string.IsNullOrEmpty(IDList))
             {
-                Response.Write("<script>alert('没有选择任何数据！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                Response.Write("<script>alert('没有选择任何数据！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
             }
             else
             {
@@ -84,7 +84,7 @@ namespace JALRETEC.Web
                         new JALRETEC.BLL.Jalretec_page().Delete(int.Parse(id[i]));
                     }
                 }
-                Response.Write("<script>alert('操作完成！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                Response.Write("<script>alert('操作完成！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
             }
         }
 

@@ -58,13 +58,13 @@ namespace JALRETEC.Web
             JALRETEC.Model.Jalretec_sysconfig model = new JALRETEC.BLL.Jalretec_sysconfig().GetModel(1);
             if (txtlogo.Text == "")
             {
-                Response.Write("<script>alert('logo图片位置不能为空！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                Response.Write("<script>alert('logo图片位置不能为空！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
             }
             else
             {
                 if (txtWaterurl.Text == "")
                 {
-                    Response.Write("<script>alert('水印图片位置不能为空！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                    Response.Write("<script>alert('水印图片位置不能为空！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
                 }
                 else
                 {
@@ -88,7 +88,7 @@ namespace JALRETEC.Web
                     model.Waterurl = txtWaterurl.Text;
                     model.Webname = txtWebname.Text;
                     new JALRETEC.BLL.Jalretec_sysconfig().Update(model);
-                    Response.Write("<script>alert('修改成功！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                    Response.Write("<script>alert('修改成功！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
                 }
             }
         }

@@ -49,7 +49,7 @@ namespace JALRETEC.Web
             }
             if (model.tabName == "")
             {
-                Response.Write("<script>alert('标签名称不能为空！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                Response.Write("<script>alert('标签名称不能为空！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
             }
             else
             {

@@ -49,7 +49,7 @@ namespace JALRETEC.Web
         {
             int id = int.Parse(this.MyDataGrid.DataKeys[e.Item.ItemIndex].ToString());
             new JALRETEC.BLL.Jalretec_tab().Delete(id);
-            Response.Write("<script>alert('操作完成！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+            Response.Write("<script>alert('操作完成！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
         }
 
         protected void MyDataGrid_ItemDataBound(object sender, DataGridItemEventArgs e)
@@ -67,7 +67,7 @@ namespace JALRETEC.Web
             string IDList = Request.Form["id"];
             if (string.IsNullOrEmpty(IDList))
             {
-                Response.Write("<script>alert('没有选择任何数据！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                Response.Write("<script>alert('没有选择任何数据！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
             }
             else
             {
@@ -79,7 +79,7 @@ namespace JALRETEC.Web
                         new JALRETEC.BLL.Jalretec_tab().Delete(int.Parse(id[i]));
                     }
                 }
-                Response.Write("<script>alert('操作完成！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                Response.Write("<script>alert('操作完成！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
             }
         }
     }

@@ -22,6 +22,7 @@ namespace JALRETEC.Web
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            Global.CheckAdminRight(Context);
             if (!this.IsPostBack)
             {
                 if (Request.Cookies["aid"] == null)
@@ -60,7 +61,7 @@ namespace JALRETEC.Web
                 JALRETEC.Model.Jalretec_admin admin = new JALRETEC.BLL.Jalretec_admin().GetModel(id);
                 if (admin.Pwd != RZJ_Util.Util.getMD5(this.txtpwd1.Text.Trim()))
                 {
-                    Response.Write("<script>alert('原始密码不正确！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                    Response.Write("<script>alert('原始密码不正确！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
                     return;
                 }
                 else
@@ -71,7 +72,7 @@ namespace JALRETEC.Web
             }
             if (Request.QueryString["id"] == null)
             {
-                Response.Write("<script>alert('操作完成！');location.href='" + Request.Url.AbsoluteUri + "';</script>");
+                Response.Write("<script>alert('操作完成！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "';</script>");
             }
             else
             {

@@ -63,6 +63,11 @@ namespace JALRETEC.Web
                 model= new JALRETEC.BLL.Jalretec_ads().GetModel(int.Parse(Request.QueryString["id"]));
             }
             model.Adtype=int.Parse(ddltype.SelectedValue);
+            if (model.Adtype == -1)
+            {
+                Response.Write("<script>alert('请选择分类！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
+                return;
+            }
             model.imgurl = txtimg.Text;
             model.title = txttitle.Text;
             model.url = txturl.Text;
@@ -75,7 +80,7 @@ namespace JALRETEC.Web
             {
                 new JALRETEC.BLL.Jalretec_ads().Add(model);
             }
-            Response.Write("<script>alert('操作成功！');location.href='"+Request.Url.AbsoluteUri+"'</script>");
+            Response.Write("<script>alert('操作成功！');location.href='"+HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri)+"'</script>");
         }
     }
 }

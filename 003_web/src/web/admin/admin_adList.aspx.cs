@@ -50,7 +50,7 @@ namespace JALRETEC.Web
         {
             int id = int.Parse(MyDataGrid.DataKeys[e.Item.ItemIndex].ToString());
             new JALRETEC.BLL.Jalretec_ads().Delete(id);
-            Response.Write("<script>alert('操作完成！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+            Response.Write("<script>alert('操作完成！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
         }
         protected void MyDataGrid_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)
         {
@@ -65,7 +65,7 @@ namespace JALRETEC.Web
             string id = Request.Form["id"];
             if (string.IsNullOrEmpty(id))
             {
-                Response.Write("<script>alert('没有选择任何数据！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                Response.Write("<script>alert('没有选择任何数据！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
                 return;
             }
             string[] str = id.Split(',');
@@ -76,7 +76,7 @@ namespace JALRETEC.Web
                     new JALRETEC.BLL.Jalretec_ads().Delete(int.Parse(str[i]));
                 }
             }
-            Response.Write("<script>alert('操作完成！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+            Response.Write("<script>alert('操作完成！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
         }
     }
 }

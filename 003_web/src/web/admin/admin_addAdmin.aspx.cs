@@ -42,29 +42,29 @@ namespace JALRETEC.Web
 
             if (model.userName == "")
             {
-                Response.Write("<script>alert('用户名不能为空！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                Response.Write("<script>alert('用户名不能为空！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
                 return;
             }
             if (model.Pwd == "")
             {
-                Response.Write("<script>alert('密码不能为空！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                Response.Write("<script>alert('密码不能为空！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
                 return;
             }
             
             if (new JALRETEC.BLL.Jalretec_admin().Exists(model.userName) == true)
             {
-                Response.Write("<script>alert('该用户名已经存在！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                Response.Write("<script>alert('该用户名已经存在！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
                 return;
             }
 
             model.Pwd = RZJ_Util.Util.getMD5(model.Pwd);
             if (new JALRETEC.BLL.Jalretec_admin().Add(model) == true)
             {
-                Response.Write("<script>alert('添加成功！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                Response.Write("<script>alert('添加成功！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
             }
             else
             {
-                Response.Write("<script>alert('发生错误！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                Response.Write("<script>alert('发生错误！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
             }
         }
     }

@@ -52,7 +52,7 @@ namespace JALRETEC.Web
             string id = Request.Form["id"];
             if (string.IsNullOrEmpty(id))
             {
-                Response.Write("<script>alert('没有选择任何数据！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                Response.Write("<script>alert('没有选择任何数据！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
                 return;
             }
             string[] str = id.Split(',');
@@ -65,7 +65,7 @@ namespace JALRETEC.Web
                     new JALRETEC.BLL.Jalretec_admin().Update(model);
                 }
             }
-            Response.Write("<script>alert('操作完成！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+            Response.Write("<script>alert('操作完成！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
         }
         protected void MyDataGrid_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
         {
@@ -73,7 +73,7 @@ namespace JALRETEC.Web
             JALRETEC.Model.Jalretec_admin model = new JALRETEC.BLL.Jalretec_admin().GetModel(id);
             model.Isdelete = 1;
             new JALRETEC.BLL.Jalretec_admin().Update(model);
-            Response.Write("<script>alert('操作完成！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+            Response.Write("<script>alert('操作完成！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
         }
     }
 }

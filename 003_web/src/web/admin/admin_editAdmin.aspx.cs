@@ -12,6 +12,7 @@ namespace JALRETEC.Web
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            Global.CheckAdminRight(Context);
             if (Request.Cookies["aid"] == null)
             {
                 Response.Write("<script>window.parent.location.href='/admin_login.aspx'</script>");
@@ -57,7 +58,7 @@ namespace JALRETEC.Web
 
             if (Request.QueryString["id"] == null)
             {
-                Response.Write("<script>alert('操作完成！');location.href='" + Request.Url.AbsoluteUri + "';</script>");
+                Response.Write("<script>alert('操作完成！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "';</script>");
             }
             else
             {

@@ -13,6 +13,7 @@ namespace JALRETEC.Web
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            Global.CheckAdminRight(Context);
             if (Request.Cookies["aid"] == null)
             {
                 Response.Write("<script>window.parent.location.href='/admin_login.aspx'</script>");

@@ -15,6 +15,7 @@ namespace JALRETEC.Web
             HttpCookie cookie = new HttpCookie("aid", "");
             cookie.Expires = DateTime.Now.AddDays(-1);//将已经过期时间设置为现在减去1天来实现立即删除cookie。 
             Response.Cookies.Add(cookie); //把修改后的cookie保存到客户端 
+            FormsAuthentication.SignOut();
             Response.Redirect("admin_login.aspx");
         }
     }

@@ -52,7 +52,7 @@ namespace JALRETEC.Web
             else
             {
                 new JALRETEC.BLL.Jalretec_key().Add(model);
-                Response.Write("<script>alert('操作成功！');location.href='" + Request.Url.AbsoluteUri + "'</script>");
+                Response.Write("<script>alert('操作成功！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
             }
         }
     }

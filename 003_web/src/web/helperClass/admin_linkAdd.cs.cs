@@ -82,11 +82,16 @@ namespace JALRETEC.Web
                     }
                 }
             }
-            if (friendlink.Addtime != "")
+            if (string.IsNullOrEmpty(friendlink.Addtime))
             {
                 friendlink.Addtime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             }
             friendlink.Adtype = int.Parse(ddltype.SelectedValue);
+            if (friendlink.Adtype == -1)
+            {
+                Response.Write("<script>alert('请选择分类！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "'</script>");
+                return;
+            }
             friendlink.Intro = txtintro.Text;
             friendlink.QQ = txtqq.Text;
             friendlink.url = txturl.Text;
@@ -99,7 +104,7 @@ namespace JALRETEC.Web
             else
             {
                 new BLL.Jalretec_friendlink().Add(friendlink);
-                Response.Write("<script>alert('操作完成！');location.href='" + Request.Url.AbsoluteUri + "';</script>");
+                Response.Write("<script>alert('操作完成！');location.href='" + HttpUtility.JavaScriptStringEncode(Request.Url.AbsoluteUri) + "';</script>");
             }
         }
     }

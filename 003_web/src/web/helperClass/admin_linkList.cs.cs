@@ -71,7 +71,7 @@ namespace JALRETEC.Web
                 }
             }
             new BLL.Jalretec_friendlink().Delete(id);
-            Response.Write("<script>alert('操作完成！');location.href='" + this.Request.Url.AbsoluteUri + "'</script>");
+            Response.Write("<script>alert('操作完成！');location.href='" + HttpUtility.JavaScriptStringEncode(this.Request.Url.AbsoluteUri) + "'</script>");
             return;
         }
 
@@ -80,7 +80,7 @@ namespace JALRETEC.Web
             string ids = Request.Form["id"];
             if (string.IsNullOrEmpty(ids))
             {
-                Response.Write("<script>alert('没有选择任何数据！');location.href='" + this.Request.Url.AbsoluteUri + "'</script>");
+                Response.Write("<script>alert('没有选择任何数据！');location.href='" + HttpUtility.JavaScriptStringEncode(this.Request.Url.AbsoluteUri) + "'</script>");
                 return;
             }
             string[] idsArr = ids.Split(',');
@@ -91,7 +91,7 @@ namespace JALRETEC.Web
                     new BLL.Jalretec_friendlink().Delete(int.Parse(idsArr[i]));
                 }
             }
-            Response.Write("<script>alert('操作完成！');location.href='" + this.Request.Url.AbsoluteUri + "'</script>");
+            Response.Write("<script>alert('操作完成！');location.href='" + HttpUtility.JavaScriptStringEncode(this.Request.Url.AbsoluteUri) + "'</script>");
         }
 
         protected void MyDataGrid_EditCommand(object source, DataGridCommandEventArgs e)

@@ -20,9 +20,10 @@ namespace JALRETEC.Web
             if (this.IsPostBack)
             {
                 #region 限制登录
-                if (Request.Cookies["errcount"] != null)
+                string errkey = "errcount" + Request.ServerVariables["REMOTE_ADDR"] + "|" + (Request.Form["txtname"] ?? "").Trim();//输错次数按来源地址和用户名记在服务器上
+                if (Cache[errkey] != null)
                 {
-                    int errcount = int.Parse(Request.Cookies["errcount"].Value);
+                    int errcount = (int)Cache[errkey];
                     if (errcount == 5)
                     {
                         Response.Redirect("admin_login.aspx?errstr=您已经连续输错五次，请明天再来");
@@ -47,14 +48,12 @@ namespace JALRETEC.Web
                 if (adminModel == null)
                 {
                     int errcount = 1;
-                    if (Request.Cookies["errcount"] != null)
+                    if (Cache[errkey] != null)
                     {
-                        errcount = int.Parse(Request.Cookies["errcount"].Value);
+                        errcount = (int)Cache[errkey];
                         errcount = errcount + 1;
                     }
-                    HttpCookie errcookie = new HttpCookie("errcount", errcount.ToString());
-                    errcookie.Expires = DateTime.Now.AddDays(1);
-                    Response.Cookies.Add(errcookie);
+                    Cache.Insert(errkey, errcount, null, DateTime.Now.AddDays(1), System.Web.Caching.Cache.NoSlidingExpiration);
                     Response.Redirect("admin_login.aspx?errstr=用户名或密码错误,已经输错" + errcount + "次");
                 }
                 else
@@ -66,6 +65,7 @@ namespace JALRETEC.Web
                     HttpCookie cookie = new HttpCookie("aid", adminModel.ID.ToString());
                     cookie.Expires = DateTime.Now.AddDays(1);
                     Response.Cookies.Add(cookie);
+                    System.Web.Security.FormsAuthentication.SetAuthCookie(cookie.Value, true);
                     Response.Redirect("admin_manager.aspx");
                 }
             }
@@ -74,7 +74,7 @@ namespace JALRETEC.Web
                 if (Request.QueryString["errstr"] != null)
                 {
                     string errstr = Request.QueryString["errstr"];
-                    logMsg.InnerHtml = "<b style='color:red'>" + errstr + "！</b>";
+                    logMsg.InnerHtml = "<b style='color:red'>" + Server.HtmlEncode(errstr) + "！</b>";
                 }
             }
         }

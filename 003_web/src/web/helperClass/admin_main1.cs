@@ -49,14 +49,14 @@ namespace JALRETEC.Web
             logsDL.DataSource = PageCountBLL.GetPageList("*", "jalretec_admin", "isdelete=0", "id", "lasttime", false, "1", "10");
             logsDL.DataBind();
         }
-        public int GetPhisicalMemory()
+        public long GetPhisicalMemory()
         {
 
             ManagementObjectSearcher ManagementObjectSearcherObj = new ManagementObjectSearcher();
             ManagementObjectSearcherObj.Query = new SelectQuery("Win32_PhysicalMemory", "", new string[] { "Capacity" });
             ManagementObjectCollection ManagementObjectCollectionObj = ManagementObjectSearcherObj.Get();
             ManagementObjectCollection.ManagementObjectEnumerator enumerator = ManagementObjectCollectionObj.GetEnumerator();
-            int total = 0;
+            long total = 0;
             while (enumerator.MoveNext())
             {
                 ManagementBaseObject ManagementBaseObjectObj = (ManagementBaseObject)enumerator.Current;
@@ -64,7 +64,7 @@ namespace JALRETEC.Web
                 {
                     try
                     {
-                        total += int.Parse(ManagementBaseObjectObj.Properties["Capacity"].Value.ToString());
+                        total += long.Parse(ManagementBaseObjectObj.Properties["Capacity"].Value.ToString());
                     }
                     catch
                     {

@@ -53,7 +53,7 @@ namespace JALRETEC.Web
         {
             int id = Convert.ToInt32(MyDataGrid.DataKeys[e.Item.ItemIndex].ToString());
             new BLL.Jalretec_message().Delete(id);
-            Response.Write("<script>alert('操作完成！');location.href='" + this.Request.Url.AbsoluteUri + "'</script>");
+            Response.Write("<script>alert('操作完成！');location.href='" + HttpUtility.JavaScriptStringEncode(this.Request.Url.AbsoluteUri) + "'</script>");
             return;
         }
 
@@ -62,7 +62,7 @@ namespace JALRETEC.Web
             string ids = Request.Form["id"];
             if (string.IsNullOrEmpty(ids))
             {
-                Response.Write("<script>alert('没有选择任何数据！');location.href='" + this.Request.Url.AbsoluteUri + "'</script>");
+                Response.Write("<script>alert('没有选择任何数据！');location.href='" + HttpUtility.JavaScriptStringEncode(this.Request.Url.AbsoluteUri) + "'</script>");
                 return;
             }
             string[] idsArr = ids.Split(',');
@@ -73,7 +73,7 @@ namespace JALRETEC.Web
                     new BLL.Jalretec_message().Delete(int.Parse(idsArr[i]));
                 }
             }
-            Response.Write("<script>alert('操作完成！');location.href='" + this.Request.Url.AbsoluteUri + "'</script>");
+            Response.Write("<script>alert('操作完成！');location.href='" + HttpUtility.JavaScriptStringEncode(this.Request.Url.AbsoluteUri) + "'</script>");
         }
     }
 }
