@@ -24,8 +24,12 @@ namespace JALRETEC.Web
         /// </summary>
         public static void CheckAdminRight(HttpContext context)
         {
+            if (context.Request.QueryString["id"] == null)
+            {
+                return;
+            }
             JALRETEC.Model.Jalretec_admin admin = new JALRETEC.BLL.Jalretec_admin().GetModel(int.Parse(context.Request.Cookies["aid"].Value));
-            if (context.Request.QueryString["id"] != null && admin.safe != "all" && ("," + admin.safe + ",").IndexOf(",113,") == -1)
+            if (admin.safe != "all" && ("," + admin.safe + ",").IndexOf(",113,") == -1)
             {
                 context.Response.Write("<script>alert('没有权限！');</script>");
                 context.Response.End();
