@@ -1,11 +1,11 @@
 #!/usr/bin/env bash
 # Builds JALRETEC CMS, creates its database from App_Data/jalretec.sql when missing, and serves the site
 # through nginx (127.0.0.1:PORT) and Mono's FastCGI server until Ctrl-C.
-# Usage: ./start.sh [PORT] [SITE_DIR]    defaults: 8080 and 003_web/src/web (another SITE_DIR gets the built bin/)
+# Usage: ./start.sh [PORT] [SITE_DIR]    defaults: 8080 and JALRETEC.Web (another SITE_DIR gets the built bin/)
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
 port=${1:-8080}
-home="$here/003_web/src/web"
+home="$here/JALRETEC.Web"
 site=$(cd "${2:-$home}" && pwd)
 dotnet build "$here/JALRETEC.csproj" -nologo -v q >&2
 [ "$site" = "$home" ] || cp -r "$home/bin" "$site/"

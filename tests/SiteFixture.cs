@@ -29,7 +29,7 @@ namespace JALRETEC.Tests
                 root = Path.GetDirectoryName(root);
             }
             Site = Path.Combine(Path.GetTempPath(), "jalretec-test-" + Guid.NewGuid().ToString("N"));
-            string home = Path.Combine(root, "003_web", "src", "web");
+            string home = Path.Combine(root, "JALRETEC.Web");
             foreach (string file in Directory.GetFiles(home, "*", SearchOption.AllDirectories))
             {
                 string rel = Path.GetRelativePath(home, file);
