@@ -4,7 +4,6 @@ namespace JALRETEC.DAL
 	using System;
 	using System.Data;
 	using System.Data.OleDb;
-	using System.Runtime.CompilerServices;
 	using System.Text;
 
 	public class Jalretec_admin
@@ -14,7 +13,7 @@ namespace JALRETEC.DAL
 			StringBuilder strSql = new StringBuilder();
 			strSql.Append("select count(1) from Jalretec_admin");
 			strSql.Append(" where userName=@userName");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@userName", OleDbType.VarChar, 0xff) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@userName", OleDbType.VarChar, 255) };
 			parameters[0].Value = userName;
 			return DbHelperOleDb.Exists(strSql.ToString(), parameters);
 		}
@@ -24,7 +23,7 @@ namespace JALRETEC.DAL
 			StringBuilder strSql = new StringBuilder();
 			strSql.Append("select ID,userName,Pwd,QQ,Phone,safe,addcount,logincount,lastip,lasttime,addtime,isdelete,NewsSale from Jalretec_admin ");
 			strSql.Append(" where userName=@userName and Pwd=@Pwd and isdelete=0");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@userName", OleDbType.VarChar, 0xff), new OleDbParameter("@Pwd", OleDbType.VarChar, 0xff) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@userName", OleDbType.VarChar, 255), new OleDbParameter("@Pwd", OleDbType.VarChar, 255) };
 			parameters[0].Value = userName;
 			parameters[1].Value = Pwd;
 			DataSet ds = DbHelperOleDb.Query(strSql.ToString(), parameters);
@@ -42,7 +41,7 @@ namespace JALRETEC.DAL
 			strSql.Append("userName,Pwd,QQ,Phone,safe,addcount,logincount,lastip,lasttime,addtime,isdelete,NewsSale)");
 			strSql.Append(" values (");
 			strSql.Append("@userName,@Pwd,@QQ,@Phone,@safe,@addcount,@logincount,@lastip,@lasttime,@addtime,@isdelete,@NewsSale)");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@userName", OleDbType.VarChar, 0xff), new OleDbParameter("@Pwd", OleDbType.VarChar, 0xff), new OleDbParameter("@QQ", OleDbType.VarChar, 0xff), new OleDbParameter("@Phone", OleDbType.VarChar, 0xff), new OleDbParameter("@safe", OleDbType.VarChar, 0xff), new OleDbParameter("@addcount", OleDbType.Integer, 4), new OleDbParameter("@logincount", OleDbType.Integer, 4), new OleDbParameter("@lastip", OleDbType.VarChar, 0xff), new OleDbParameter("@lasttime", OleDbType.VarChar, 0xff), new OleDbParameter("@addtime", OleDbType.VarChar, 0xff), new OleDbParameter("@isdelete", OleDbType.Integer, 4), new OleDbParameter("@NewsSale", OleDbType.VarChar, 0xff) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@userName", OleDbType.VarChar, 255), new OleDbParameter("@Pwd", OleDbType.VarChar, 255), new OleDbParameter("@QQ", OleDbType.VarChar, 255), new OleDbParameter("@Phone", OleDbType.VarChar, 255), new OleDbParameter("@safe", OleDbType.VarChar, 255), new OleDbParameter("@addcount", OleDbType.Integer, 4), new OleDbParameter("@logincount", OleDbType.Integer, 4), new OleDbParameter("@lastip", OleDbType.VarChar, 255), new OleDbParameter("@lasttime", OleDbType.VarChar, 255), new OleDbParameter("@addtime", OleDbType.VarChar, 255), new OleDbParameter("@isdelete", OleDbType.Integer, 4), new OleDbParameter("@NewsSale", OleDbType.VarChar, 255) };
 			parameters[0].Value = model.userName;
 			parameters[1].Value = model.Pwd;
 			parameters[2].Value = model.QQ;
@@ -75,7 +74,7 @@ namespace JALRETEC.DAL
 			strSql.Append("isdelete=@isdelete,");
 			strSql.Append("NewsSale=@NewsSale");
 			strSql.Append(" where ID=@ID");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@userName", OleDbType.VarChar, 0xff), new OleDbParameter("@Pwd", OleDbType.VarChar, 0xff), new OleDbParameter("@QQ", OleDbType.VarChar, 0xff), new OleDbParameter("@Phone", OleDbType.VarChar, 0xff), new OleDbParameter("@safe", OleDbType.VarChar, 0xff), new OleDbParameter("@addcount", OleDbType.Integer, 4), new OleDbParameter("@logincount", OleDbType.Integer, 4), new OleDbParameter("@lastip", OleDbType.VarChar, 0xff), new OleDbParameter("@lasttime", OleDbType.VarChar, 0xff), new OleDbParameter("@addtime", OleDbType.VarChar, 0xff), new OleDbParameter("@isdelete", OleDbType.Integer, 4), new OleDbParameter("@NewsSale", OleDbType.VarChar, 0xff), new OleDbParameter("@ID", OleDbType.Integer, 4) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@userName", OleDbType.VarChar, 255), new OleDbParameter("@Pwd", OleDbType.VarChar, 255), new OleDbParameter("@QQ", OleDbType.VarChar, 255), new OleDbParameter("@Phone", OleDbType.VarChar, 255), new OleDbParameter("@safe", OleDbType.VarChar, 255), new OleDbParameter("@addcount", OleDbType.Integer, 4), new OleDbParameter("@logincount", OleDbType.Integer, 4), new OleDbParameter("@lastip", OleDbType.VarChar, 255), new OleDbParameter("@lasttime", OleDbType.VarChar, 255), new OleDbParameter("@addtime", OleDbType.VarChar, 255), new OleDbParameter("@isdelete", OleDbType.Integer, 4), new OleDbParameter("@NewsSale", OleDbType.VarChar, 255), new OleDbParameter("@ID", OleDbType.Integer, 4) };
 			parameters[0].Value = model.userName;
 			parameters[1].Value = model.Pwd;
 			parameters[2].Value = model.QQ;
@@ -138,11 +137,11 @@ namespace JALRETEC.DAL
 				}
 				if ((row["addcount"] != null) && (row["addcount"].ToString() != ""))
 				{
-					model.Addcount = new int?(int.Parse(row["addcount"].ToString()));
+					model.Addcount = int.Parse(row["addcount"].ToString());
 				}
 				if ((row["logincount"] != null) && (row["logincount"].ToString() != ""))
 				{
-					model.Logincount = new int?(int.Parse(row["logincount"].ToString()));
+					model.Logincount = int.Parse(row["logincount"].ToString());
 				}
 				if (row["lastip"] != null)
 				{
@@ -158,7 +157,7 @@ namespace JALRETEC.DAL
 				}
 				if ((row["isdelete"] != null) && (row["isdelete"].ToString() != ""))
 				{
-					model.Isdelete = new int?(int.Parse(row["isdelete"].ToString()));
+					model.Isdelete = int.Parse(row["isdelete"].ToString());
 				}
 				if (row["NewsSale"] != null)
 				{

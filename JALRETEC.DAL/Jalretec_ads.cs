@@ -4,7 +4,6 @@ namespace JALRETEC.DAL
 	using System;
 	using System.Data;
 	using System.Data.OleDb;
-	using System.Runtime.CompilerServices;
 	using System.Text;
 
 	public class Jalretec_ads
@@ -12,7 +11,7 @@ namespace JALRETEC.DAL
 		public void deleteByTid(int tid)
 		{
 			string sqlStr = "delete from Jalretec_ads where adtype=" + tid;
-			DbHelperOleDb.ExecuteSql(sqlStr.ToString());
+			DbHelperOleDb.ExecuteSql(sqlStr);
 		}
 
 		public bool Delete(int ID)
@@ -32,7 +31,7 @@ namespace JALRETEC.DAL
 			strSql.Append("title,imgurl,url,adtype)");
 			strSql.Append(" values (");
 			strSql.Append("@title,@imgurl,@url,@adtype)");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@title", OleDbType.VarChar, 0xff), new OleDbParameter("@imgurl", OleDbType.VarChar, 0xff), new OleDbParameter("@url", OleDbType.VarChar, 0xff), new OleDbParameter("@adtype", OleDbType.Integer, 4) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@title", OleDbType.VarChar, 255), new OleDbParameter("@imgurl", OleDbType.VarChar, 255), new OleDbParameter("@url", OleDbType.VarChar, 255), new OleDbParameter("@adtype", OleDbType.Integer, 4) };
 			parameters[0].Value = model.title;
 			parameters[1].Value = model.imgurl;
 			parameters[2].Value = model.url;
@@ -49,7 +48,7 @@ namespace JALRETEC.DAL
 			strSql.Append("url=@url,");
 			strSql.Append("adtype=@adtype");
 			strSql.Append(" where ID=@ID");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@title", OleDbType.VarChar, 0xff), new OleDbParameter("@imgurl", OleDbType.VarChar, 0xff), new OleDbParameter("@url", OleDbType.VarChar, 0xff), new OleDbParameter("@adtype", OleDbType.Integer, 4), new OleDbParameter("@ID", OleDbType.Integer, 4) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@title", OleDbType.VarChar, 255), new OleDbParameter("@imgurl", OleDbType.VarChar, 255), new OleDbParameter("@url", OleDbType.VarChar, 255), new OleDbParameter("@adtype", OleDbType.Integer, 4), new OleDbParameter("@ID", OleDbType.Integer, 4) };
 			parameters[0].Value = model.title;
 			parameters[1].Value = model.imgurl;
 			parameters[2].Value = model.url;
@@ -96,7 +95,7 @@ namespace JALRETEC.DAL
 				}
 				if ((row["adtype"] != null) && (row["adtype"].ToString() != ""))
 				{
-					model.Adtype = new int?(int.Parse(row["adtype"].ToString()));
+					model.Adtype = int.Parse(row["adtype"].ToString());
 				}
 			}
 			return model;

@@ -4,7 +4,6 @@ namespace JALRETEC.DAL
 	using System;
 	using System.Data;
 	using System.Data.OleDb;
-	using System.Runtime.CompilerServices;
 	using System.Text;
 
 	public class Jalretec_adtype
@@ -26,7 +25,7 @@ namespace JALRETEC.DAL
 			strSql.Append("typename,isdelete)");
 			strSql.Append(" values (");
 			strSql.Append("@typename,@isdelete)");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@typename", OleDbType.VarChar, 0xff), new OleDbParameter("@isdelete", OleDbType.Integer, 4) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@typename", OleDbType.VarChar, 255), new OleDbParameter("@isdelete", OleDbType.Integer, 4) };
 			parameters[0].Value = model.typename;
 			parameters[1].Value = model.Isdelete;
 			return (DbHelperOleDb.ExecuteSql(strSql.ToString(), parameters) > 0);
@@ -39,7 +38,7 @@ namespace JALRETEC.DAL
 			strSql.Append("typename=@typename,");
 			strSql.Append("isdelete=@isdelete");
 			strSql.Append(" where ID=@ID");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@typename", OleDbType.VarChar, 0xff), new OleDbParameter("@isdelete", OleDbType.Integer, 4), new OleDbParameter("@ID", OleDbType.Integer, 4) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@typename", OleDbType.VarChar, 255), new OleDbParameter("@isdelete", OleDbType.Integer, 4), new OleDbParameter("@ID", OleDbType.Integer, 4) };
 			parameters[0].Value = model.typename;
 			parameters[1].Value = model.Isdelete;
 			parameters[2].Value = model.ID;
@@ -88,7 +87,7 @@ namespace JALRETEC.DAL
 				}
 				if ((row["isdelete"] != null) && (row["isdelete"].ToString() != ""))
 				{
-					model.Isdelete = new int?(int.Parse(row["isdelete"].ToString()));
+					model.Isdelete = int.Parse(row["isdelete"].ToString());
 				}
 			}
 			return model;

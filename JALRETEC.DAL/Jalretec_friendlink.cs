@@ -4,7 +4,6 @@ namespace JALRETEC.DAL
 	using System;
 	using System.Data;
 	using System.Data.OleDb;
-	using System.Runtime.CompilerServices;
 	using System.Text;
 
 	public class Jalretec_friendlink
@@ -17,7 +16,7 @@ namespace JALRETEC.DAL
 		public void deleteByTid(int tid)
 		{
 			string sqlStr = "delete from Jalretec_friendlink where adtype=" + tid;
-			DbHelperOleDb.ExecuteSql(sqlStr.ToString());
+			DbHelperOleDb.ExecuteSql(sqlStr);
 		}
 
 		public bool Delete(int ID)
@@ -62,7 +61,7 @@ namespace JALRETEC.DAL
 			strSql.Append("WebName,url,QQ,Addtime,Intro,adtype,orderindex)");
 			strSql.Append(" values (");
 			strSql.Append("@WebName,@url,@QQ,@Addtime,@Intro,@adtype,@orderindex)");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@WebName", OleDbType.VarChar, 0xff), new OleDbParameter("@url", OleDbType.VarChar, 0xff), new OleDbParameter("@QQ", OleDbType.VarChar, 0xff), new OleDbParameter("@Addtime", OleDbType.VarChar, 0xff), new OleDbParameter("@Intro", OleDbType.VarChar, 0xff), new OleDbParameter("@adtype", OleDbType.Integer), new OleDbParameter("@orderindex", OleDbType.Integer) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@WebName", OleDbType.VarChar, 255), new OleDbParameter("@url", OleDbType.VarChar, 255), new OleDbParameter("@QQ", OleDbType.VarChar, 255), new OleDbParameter("@Addtime", OleDbType.VarChar, 255), new OleDbParameter("@Intro", OleDbType.VarChar, 255), new OleDbParameter("@adtype", OleDbType.Integer), new OleDbParameter("@orderindex", OleDbType.Integer) };
 			parameters[0].Value = model.WebName;
 			parameters[1].Value = model.url;
 			parameters[2].Value = model.QQ;
@@ -83,7 +82,7 @@ namespace JALRETEC.DAL
 			strSql.Append("Addtime=@Addtime,");
 			strSql.Append("Intro=@Intro,adtype=@adtype,orderindex=@orderindex");
 			strSql.Append(" where ID=@ID");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@WebName", OleDbType.VarChar, 0xff), new OleDbParameter("@url", OleDbType.VarChar, 0xff), new OleDbParameter("@QQ", OleDbType.VarChar, 0xff), new OleDbParameter("@Addtime", OleDbType.VarChar, 0xff), new OleDbParameter("@Intro", OleDbType.VarChar, 0xff), new OleDbParameter("@adtype", OleDbType.Integer, 4), new OleDbParameter("@orderindex", OleDbType.Integer, 4), new OleDbParameter("@ID", OleDbType.Integer, 4) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@WebName", OleDbType.VarChar, 255), new OleDbParameter("@url", OleDbType.VarChar, 255), new OleDbParameter("@QQ", OleDbType.VarChar, 255), new OleDbParameter("@Addtime", OleDbType.VarChar, 255), new OleDbParameter("@Intro", OleDbType.VarChar, 255), new OleDbParameter("@adtype", OleDbType.Integer, 4), new OleDbParameter("@orderindex", OleDbType.Integer, 4), new OleDbParameter("@ID", OleDbType.Integer, 4) };
 			parameters[0].Value = model.WebName;
 			parameters[1].Value = model.url;
 			parameters[2].Value = model.QQ;
@@ -171,12 +170,12 @@ namespace JALRETEC.DAL
 			{
 				strSql.Append(" where " + strWhere);
 			}
-			object obj2 = Maticsoft.DBUtility.DbHelperOleDb.GetSingle(strSql.ToString());
-			if (obj2 == null)
+			object obj = DbHelperOleDb.GetSingle(strSql.ToString());
+			if (obj == null)
 			{
 				return 0;
 			}
-			return Convert.ToInt32(obj2);
+			return Convert.ToInt32(obj);
 		}
 
 		public DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex)

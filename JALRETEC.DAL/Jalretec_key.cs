@@ -4,7 +4,6 @@ namespace JALRETEC.DAL
 	using System;
 	using System.Data;
 	using System.Data.OleDb;
-	using System.Runtime.CompilerServices;
 	using System.Text;
 
 	public class Jalretec_key
@@ -56,7 +55,7 @@ namespace JALRETEC.DAL
 			strSql.Append("keyName,url)");
 			strSql.Append(" values (");
 			strSql.Append("@keyName,@url)");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@keyName", OleDbType.VarChar, 0xff), new OleDbParameter("@url", OleDbType.VarChar, 0xff) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@keyName", OleDbType.VarChar, 255), new OleDbParameter("@url", OleDbType.VarChar, 255) };
 			parameters[0].Value = model.keyName;
 			parameters[1].Value = model.url;
 			return (DbHelperOleDb.ExecuteSql(strSql.ToString(), parameters) > 0);
@@ -69,7 +68,7 @@ namespace JALRETEC.DAL
 			strSql.Append("keyName=@keyName,");
 			strSql.Append("url=@url");
 			strSql.Append(" where ID=@ID");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@keyName", OleDbType.VarChar, 0xff), new OleDbParameter("@url", OleDbType.VarChar, 0xff), new OleDbParameter("@ID", OleDbType.Integer, 4) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@keyName", OleDbType.VarChar, 255), new OleDbParameter("@url", OleDbType.VarChar, 255), new OleDbParameter("@ID", OleDbType.Integer, 4) };
 			parameters[0].Value = model.keyName;
 			parameters[1].Value = model.url;
 			parameters[2].Value = model.ID;
@@ -132,12 +131,12 @@ namespace JALRETEC.DAL
 			{
 				strSql.Append(" where " + strWhere);
 			}
-			object obj2 = Maticsoft.DBUtility.DbHelperOleDb.GetSingle(strSql.ToString());
-			if (obj2 == null)
+			object obj = DbHelperOleDb.GetSingle(strSql.ToString());
+			if (obj == null)
 			{
 				return 0;
 			}
-			return Convert.ToInt32(obj2);
+			return Convert.ToInt32(obj);
 		}
 
 		public DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex)

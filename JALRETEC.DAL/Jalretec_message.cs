@@ -4,7 +4,6 @@ namespace JALRETEC.DAL
 	using System;
 	using System.Data;
 	using System.Data.OleDb;
-	using System.Runtime.CompilerServices;
 	using System.Text;
 
 	public class Jalretec_message
@@ -56,7 +55,7 @@ namespace JALRETEC.DAL
 			strSql.Append("userName,Phone,Content,addIp,Addtime,Isread,Replyuser,Replycontent,Replyaddtime)");
 			strSql.Append(" values (");
 			strSql.Append("@userName,@Phone,@Content,@addIp,@Addtime,@Isread,@Replyuser,@Replycontent,@Replyaddtime)");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@userName", OleDbType.VarChar, 0xff), new OleDbParameter("@Phone", OleDbType.VarChar, 0xff), new OleDbParameter("@Content", OleDbType.VarChar, 0), new OleDbParameter("@addIp", OleDbType.VarChar, 0xff), new OleDbParameter("@Addtime", OleDbType.VarChar, 0xff), new OleDbParameter("@Isread", OleDbType.Integer, 4), new OleDbParameter("@Replyuser", OleDbType.Integer, 4), new OleDbParameter("@Replycontent", OleDbType.VarChar, 0), new OleDbParameter("@Replyaddtime", OleDbType.VarChar, 0xff) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@userName", OleDbType.VarChar, 255), new OleDbParameter("@Phone", OleDbType.VarChar, 255), new OleDbParameter("@Content", OleDbType.VarChar, 0), new OleDbParameter("@addIp", OleDbType.VarChar, 255), new OleDbParameter("@Addtime", OleDbType.VarChar, 255), new OleDbParameter("@Isread", OleDbType.Integer, 4), new OleDbParameter("@Replyuser", OleDbType.Integer, 4), new OleDbParameter("@Replycontent", OleDbType.VarChar, 0), new OleDbParameter("@Replyaddtime", OleDbType.VarChar, 255) };
 			parameters[0].Value = model.userName;
 			parameters[1].Value = model.Phone;
 			parameters[2].Value = model.Content;
@@ -83,7 +82,7 @@ namespace JALRETEC.DAL
 			strSql.Append("Replycontent=@Replycontent,");
 			strSql.Append("Replyaddtime=@Replyaddtime");
 			strSql.Append(" where ID=@ID");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@userName", OleDbType.VarChar, 0xff), new OleDbParameter("@Phone", OleDbType.VarChar, 0xff), new OleDbParameter("@Content", OleDbType.VarChar, 0), new OleDbParameter("@addIp", OleDbType.VarChar, 0xff), new OleDbParameter("@Addtime", OleDbType.VarChar, 0xff), new OleDbParameter("@Isread", OleDbType.Integer, 4), new OleDbParameter("@Replyuser", OleDbType.Integer, 4), new OleDbParameter("@Replycontent", OleDbType.VarChar, 0), new OleDbParameter("@Replyaddtime", OleDbType.VarChar, 0xff), new OleDbParameter("@ID", OleDbType.Integer, 4) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@userName", OleDbType.VarChar, 255), new OleDbParameter("@Phone", OleDbType.VarChar, 255), new OleDbParameter("@Content", OleDbType.VarChar, 0), new OleDbParameter("@addIp", OleDbType.VarChar, 255), new OleDbParameter("@Addtime", OleDbType.VarChar, 255), new OleDbParameter("@Isread", OleDbType.Integer, 4), new OleDbParameter("@Replyuser", OleDbType.Integer, 4), new OleDbParameter("@Replycontent", OleDbType.VarChar, 0), new OleDbParameter("@Replyaddtime", OleDbType.VarChar, 255), new OleDbParameter("@ID", OleDbType.Integer, 4) };
 			parameters[0].Value = model.userName;
 			parameters[1].Value = model.Phone;
 			parameters[2].Value = model.Content;
@@ -155,11 +154,11 @@ namespace JALRETEC.DAL
 				}
 				if ((row["Isread"] != null) && (row["Isread"].ToString() != ""))
 				{
-					model.Isread = new int?(int.Parse(row["Isread"].ToString()));
+					model.Isread = int.Parse(row["Isread"].ToString());
 				}
 				if ((row["Replyuser"] != null) && (row["Replyuser"].ToString() != ""))
 				{
-					model.Replyuser = new int?(int.Parse(row["Replyuser"].ToString()));
+					model.Replyuser = int.Parse(row["Replyuser"].ToString());
 				}
 				if (row["Replycontent"] != null)
 				{
@@ -181,12 +180,12 @@ namespace JALRETEC.DAL
 			{
 				strSql.Append(" where " + strWhere);
 			}
-			object obj2 = Maticsoft.DBUtility.DbHelperOleDb.GetSingle(strSql.ToString());
-			if (obj2 == null)
+			object obj = DbHelperOleDb.GetSingle(strSql.ToString());
+			if (obj == null)
 			{
 				return 0;
 			}
-			return Convert.ToInt32(obj2);
+			return Convert.ToInt32(obj);
 		}
 
 		public DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex)

@@ -4,7 +4,6 @@ namespace JALRETEC.DAL
 	using System;
 	using System.Data;
 	using System.Data.OleDb;
-	using System.Runtime.CompilerServices;
 	using System.Text;
 
 	public class Jalretec_newType
@@ -16,7 +15,7 @@ namespace JALRETEC.DAL
 			strSql.Append("fid,typename,Title,Keywords,Description,isdelete)");
 			strSql.Append(" values (");
 			strSql.Append("@fid,@typename,@Title,@Keywords,@Description,@isdelete)");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@fid", OleDbType.Integer, 4), new OleDbParameter("@typename", OleDbType.VarChar, 0xff), new OleDbParameter("@Title", OleDbType.VarChar, 0xff), new OleDbParameter("@Keywords", OleDbType.VarChar, 0xff), new OleDbParameter("@Description", OleDbType.VarChar, 0xff), new OleDbParameter("@isdelete", OleDbType.Integer, 4) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@fid", OleDbType.Integer, 4), new OleDbParameter("@typename", OleDbType.VarChar, 255), new OleDbParameter("@Title", OleDbType.VarChar, 255), new OleDbParameter("@Keywords", OleDbType.VarChar, 255), new OleDbParameter("@Description", OleDbType.VarChar, 255), new OleDbParameter("@isdelete", OleDbType.Integer, 4) };
 			parameters[0].Value = model.Fid;
 			parameters[1].Value = model.typename;
 			parameters[2].Value = model.Title;
@@ -37,7 +36,7 @@ namespace JALRETEC.DAL
 			strSql.Append("Description=@Description,");
 			strSql.Append("isdelete=@isdelete");
 			strSql.Append(" where ID=@ID");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@fid", OleDbType.Integer, 4), new OleDbParameter("@typename", OleDbType.VarChar, 0xff), new OleDbParameter("@Title", OleDbType.VarChar, 0xff), new OleDbParameter("@Keywords", OleDbType.VarChar, 0xff), new OleDbParameter("@Description", OleDbType.VarChar, 0xff), new OleDbParameter("@isdelete", OleDbType.Integer, 4), new OleDbParameter("@ID", OleDbType.Integer, 4) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@fid", OleDbType.Integer, 4), new OleDbParameter("@typename", OleDbType.VarChar, 255), new OleDbParameter("@Title", OleDbType.VarChar, 255), new OleDbParameter("@Keywords", OleDbType.VarChar, 255), new OleDbParameter("@Description", OleDbType.VarChar, 255), new OleDbParameter("@isdelete", OleDbType.Integer, 4), new OleDbParameter("@ID", OleDbType.Integer, 4) };
 			parameters[0].Value = model.Fid;
 			parameters[1].Value = model.typename;
 			parameters[2].Value = model.Title;
@@ -106,7 +105,7 @@ namespace JALRETEC.DAL
 				}
 				if ((row["isdelete"] != null) && (row["isdelete"].ToString() != ""))
 				{
-					model.Isdelete = new int?(int.Parse(row["isdelete"].ToString()));
+					model.Isdelete = int.Parse(row["isdelete"].ToString());
 				}
 			}
 			return model;

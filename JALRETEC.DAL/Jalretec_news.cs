@@ -4,7 +4,6 @@ namespace JALRETEC.DAL
 	using System;
 	using System.Data;
 	using System.Data.OleDb;
-	using System.Runtime.CompilerServices;
 	using System.Text;
 
 	public class Jalretec_news
@@ -12,7 +11,7 @@ namespace JALRETEC.DAL
 		public void deleteByTid(int tid)
 		{
 			string sqlStr = "delete from Jalretec_news where ntype=" + tid;
-			DbHelperOleDb.ExecuteSql(sqlStr.ToString());
+			DbHelperOleDb.ExecuteSql(sqlStr);
 		}
 
 		public bool Delete(int ID)
@@ -32,7 +31,7 @@ namespace JALRETEC.DAL
 			strSql.Append("Title,ntype,addtime,adduser,author,clickcount,Content,Intro,ishot,isred,source,Tab,Titleimg)");
 			strSql.Append(" values (");
 			strSql.Append("@Title,@ntype,@addtime,@adduser,@author,@clickcount,@Content,@Intro,@ishot,@isred,@source,@Tab,@Titleimg)");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@Title", OleDbType.VarChar, 0xff), new OleDbParameter("@ntype", OleDbType.Integer, 4), new OleDbParameter("@addtime", OleDbType.VarChar, 0xff), new OleDbParameter("@adduser", OleDbType.Integer, 4), new OleDbParameter("@author", OleDbType.VarChar, 0xff), new OleDbParameter("@clickcount", OleDbType.Integer, 4), new OleDbParameter("@Content", OleDbType.VarChar, 0), new OleDbParameter("@Intro", OleDbType.VarChar, 0xff), new OleDbParameter("@ishot", OleDbType.Integer, 4), new OleDbParameter("@isred", OleDbType.Integer, 4), new OleDbParameter("@source", OleDbType.VarChar, 0xff), new OleDbParameter("@Tab", OleDbType.VarChar, 0xff), new OleDbParameter("@Titleimg", OleDbType.VarChar, 0xff) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@Title", OleDbType.VarChar, 255), new OleDbParameter("@ntype", OleDbType.Integer, 4), new OleDbParameter("@addtime", OleDbType.VarChar, 255), new OleDbParameter("@adduser", OleDbType.Integer, 4), new OleDbParameter("@author", OleDbType.VarChar, 255), new OleDbParameter("@clickcount", OleDbType.Integer, 4), new OleDbParameter("@Content", OleDbType.VarChar, 0), new OleDbParameter("@Intro", OleDbType.VarChar, 255), new OleDbParameter("@ishot", OleDbType.Integer, 4), new OleDbParameter("@isred", OleDbType.Integer, 4), new OleDbParameter("@source", OleDbType.VarChar, 255), new OleDbParameter("@Tab", OleDbType.VarChar, 255), new OleDbParameter("@Titleimg", OleDbType.VarChar, 255) };
 			parameters[0].Value = model.Title;
 			parameters[1].Value = model.Ntype;
 			parameters[2].Value = model.Addtime;
@@ -67,7 +66,7 @@ namespace JALRETEC.DAL
 			strSql.Append("Tab=@Tab,");
 			strSql.Append("Titleimg=@Titleimg");
 			strSql.Append(" where ID=@ID");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@Title", OleDbType.VarChar, 0xff), new OleDbParameter("@ntype", OleDbType.Integer, 4), new OleDbParameter("@addtime", OleDbType.VarChar, 0xff), new OleDbParameter("@adduser", OleDbType.Integer, 4), new OleDbParameter("@author", OleDbType.VarChar, 0xff), new OleDbParameter("@clickcount", OleDbType.Integer, 4), new OleDbParameter("@Content", OleDbType.VarChar, 0), new OleDbParameter("@Intro", OleDbType.VarChar, 0xff), new OleDbParameter("@ishot", OleDbType.Integer, 4), new OleDbParameter("@isred", OleDbType.Integer, 4), new OleDbParameter("@source", OleDbType.VarChar, 0xff), new OleDbParameter("@Tab", OleDbType.VarChar, 0xff), new OleDbParameter("@Titleimg", OleDbType.VarChar, 0xff), new OleDbParameter("@ID", OleDbType.Integer, 4) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@Title", OleDbType.VarChar, 255), new OleDbParameter("@ntype", OleDbType.Integer, 4), new OleDbParameter("@addtime", OleDbType.VarChar, 255), new OleDbParameter("@adduser", OleDbType.Integer, 4), new OleDbParameter("@author", OleDbType.VarChar, 255), new OleDbParameter("@clickcount", OleDbType.Integer, 4), new OleDbParameter("@Content", OleDbType.VarChar, 0), new OleDbParameter("@Intro", OleDbType.VarChar, 255), new OleDbParameter("@ishot", OleDbType.Integer, 4), new OleDbParameter("@isred", OleDbType.Integer, 4), new OleDbParameter("@source", OleDbType.VarChar, 255), new OleDbParameter("@Tab", OleDbType.VarChar, 255), new OleDbParameter("@Titleimg", OleDbType.VarChar, 255), new OleDbParameter("@ID", OleDbType.Integer, 4) };
 			parameters[0].Value = model.Title;
 			parameters[1].Value = model.Ntype;
 			parameters[2].Value = model.Addtime;

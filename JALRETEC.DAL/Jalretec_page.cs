@@ -4,7 +4,6 @@ namespace JALRETEC.DAL
 	using System;
 	using System.Data;
 	using System.Data.OleDb;
-	using System.Runtime.CompilerServices;
 	using System.Text;
 
 	public class Jalretec_page
@@ -26,7 +25,7 @@ namespace JALRETEC.DAL
 			strSql.Append("Title,Intro,Content)");
 			strSql.Append(" values (");
 			strSql.Append("@Title,@Intro,@Content)");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@Title", OleDbType.VarChar, 0xff), new OleDbParameter("@Intro", OleDbType.VarChar, 0xff), new OleDbParameter("@Content", OleDbType.VarChar, 0) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@Title", OleDbType.VarChar, 255), new OleDbParameter("@Intro", OleDbType.VarChar, 255), new OleDbParameter("@Content", OleDbType.VarChar, 0) };
 			parameters[0].Value = model.Title;
 			parameters[1].Value = model.Intro;
 			parameters[2].Value = model.Content;
@@ -41,7 +40,7 @@ namespace JALRETEC.DAL
 			strSql.Append("Intro=@Intro,");
 			strSql.Append("Content=@Content");
 			strSql.Append(" where ID=@ID");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@Title", OleDbType.VarChar, 0xff), new OleDbParameter("@Intro", OleDbType.VarChar, 0xff), new OleDbParameter("@Content", OleDbType.VarChar, 0), new OleDbParameter("@ID", OleDbType.Integer, 4) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@Title", OleDbType.VarChar, 255), new OleDbParameter("@Intro", OleDbType.VarChar, 255), new OleDbParameter("@Content", OleDbType.VarChar, 0), new OleDbParameter("@ID", OleDbType.Integer, 4) };
 			parameters[0].Value = model.Title;
 			parameters[1].Value = model.Intro;
 			parameters[2].Value = model.Content;

@@ -4,7 +4,6 @@ namespace JALRETEC.DAL
 	using System;
 	using System.Data;
 	using System.Data.OleDb;
-	using System.Runtime.CompilerServices;
 	using System.Text;
 
 	public class Jalretec_sysconfig
@@ -25,7 +24,7 @@ namespace JALRETEC.DAL
 			strSql.Append("Waterurl=@Waterurl,");
 			strSql.Append("waterposition=@waterposition");
 			strSql.Append(" where ID=@ID");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@Webname", OleDbType.VarChar, 0xff), new OleDbParameter("@Doname", OleDbType.VarChar, 0xff), new OleDbParameter("@Title", OleDbType.VarChar, 0xff), new OleDbParameter("@Keywords", OleDbType.VarChar, 0xff), new OleDbParameter("@Description", OleDbType.VarChar, 0xff), new OleDbParameter("@Intro", OleDbType.VarChar, 0xff), new OleDbParameter("@Downcopyright", OleDbType.VarChar, 0xff), new OleDbParameter("@isRewrite", OleDbType.Integer, 4), new OleDbParameter("@Logo", OleDbType.VarChar, 0xff), new OleDbParameter("@Waterurl", OleDbType.VarChar, 0xff), new OleDbParameter("@waterposition", OleDbType.Integer, 4), new OleDbParameter("@ID", OleDbType.Integer, 4) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@Webname", OleDbType.VarChar, 255), new OleDbParameter("@Doname", OleDbType.VarChar, 255), new OleDbParameter("@Title", OleDbType.VarChar, 255), new OleDbParameter("@Keywords", OleDbType.VarChar, 255), new OleDbParameter("@Description", OleDbType.VarChar, 255), new OleDbParameter("@Intro", OleDbType.VarChar, 255), new OleDbParameter("@Downcopyright", OleDbType.VarChar, 255), new OleDbParameter("@isRewrite", OleDbType.Integer, 4), new OleDbParameter("@Logo", OleDbType.VarChar, 255), new OleDbParameter("@Waterurl", OleDbType.VarChar, 255), new OleDbParameter("@waterposition", OleDbType.Integer, 4), new OleDbParameter("@ID", OleDbType.Integer, 4) };
 			parameters[0].Value = model.Webname;
 			parameters[1].Value = model.Doname;
 			parameters[2].Value = model.Title;

@@ -4,7 +4,6 @@ namespace JALRETEC.DAL
 	using System;
 	using System.Data;
 	using System.Data.OleDb;
-	using System.Runtime.CompilerServices;
 	using System.Text;
 
 	public class Jalretec_tab
@@ -14,7 +13,7 @@ namespace JALRETEC.DAL
 			StringBuilder strSql = new StringBuilder();
 			strSql.Append("select count(1) from Jalretec_tab");
 			strSql.Append(" where " + field + "=@value");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@value", OleDbType.VarChar, 0xff) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@value", OleDbType.VarChar, 255) };
 			parameters[0].Value = value;
 			return DbHelperOleDb.Exists(strSql.ToString(), parameters);
 		}
@@ -24,7 +23,7 @@ namespace JALRETEC.DAL
 			StringBuilder strSql = new StringBuilder();
 			strSql.Append("update Jalretec_tab set count1=count1+1");
 			strSql.Append(" where tabName=@tabName");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@tabName", OleDbType.VarChar, 0xff) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@tabName", OleDbType.VarChar, 255) };
 			parameters[0].Value = tabName;
 			DbHelperOleDb.ExecuteSql(strSql.ToString(), parameters);
 		}
@@ -46,7 +45,7 @@ namespace JALRETEC.DAL
 			strSql.Append("tabName,count1,ishot)");
 			strSql.Append(" values (");
 			strSql.Append("@tabName,@count1,@ishot)");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@tabName", OleDbType.VarChar, 0xff), new OleDbParameter("@count1", OleDbType.Integer, 4), new OleDbParameter("@ishot", OleDbType.Integer, 4) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@tabName", OleDbType.VarChar, 255), new OleDbParameter("@count1", OleDbType.Integer, 4), new OleDbParameter("@ishot", OleDbType.Integer, 4) };
 			parameters[0].Value = model.tabName;
 			parameters[1].Value = model.count;
 			parameters[2].Value = model.Ishot;
@@ -61,7 +60,7 @@ namespace JALRETEC.DAL
 			strSql.Append("count1=@count1,");
 			strSql.Append("ishot=@ishot");
 			strSql.Append(" where ID=@ID");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@tabName", OleDbType.VarChar, 0xff), new OleDbParameter("@count1", OleDbType.Integer, 4), new OleDbParameter("@ishot", OleDbType.Integer, 4), new OleDbParameter("@ID", OleDbType.Integer, 4) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@tabName", OleDbType.VarChar, 255), new OleDbParameter("@count1", OleDbType.Integer, 4), new OleDbParameter("@ishot", OleDbType.Integer, 4), new OleDbParameter("@ID", OleDbType.Integer, 4) };
 			parameters[0].Value = model.tabName;
 			parameters[1].Value = model.count;
 			parameters[2].Value = model.Ishot;
@@ -99,11 +98,11 @@ namespace JALRETEC.DAL
 				}
 				if ((row["count1"] != null) && (row["count1"].ToString() != ""))
 				{
-					model.count = new int?(int.Parse(row["count1"].ToString()));
+					model.count = int.Parse(row["count1"].ToString());
 				}
 				if ((row["ishot"] != null) && (row["ishot"].ToString() != ""))
 				{
-					model.Ishot = new int?(int.Parse(row["ishot"].ToString()));
+					model.Ishot = int.Parse(row["ishot"].ToString());
 				}
 			}
 			return model;

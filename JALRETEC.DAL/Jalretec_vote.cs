@@ -4,7 +4,6 @@ namespace JALRETEC.DAL
 	using System;
 	using System.Data;
 	using System.Data.OleDb;
-	using System.Runtime.CompilerServices;
 	using System.Text;
 
 	public class Jalretec_vote
@@ -41,7 +40,7 @@ namespace JALRETEC.DAL
 			strSql.Append("title,type,max,endtime,count,addtime)");
 			strSql.Append(" values (");
 			strSql.Append("@title,@type,@max,@endtime,@count,@addtime)");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@title", OleDbType.VarChar, 0xff), new OleDbParameter("@type", OleDbType.Integer, 4), new OleDbParameter("@max", OleDbType.Integer, 4), new OleDbParameter("@endtime", OleDbType.VarChar, 0xff), new OleDbParameter("@count", OleDbType.Integer, 4), new OleDbParameter("@addtime", OleDbType.VarChar, 0xff) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@title", OleDbType.VarChar, 255), new OleDbParameter("@type", OleDbType.Integer, 4), new OleDbParameter("@max", OleDbType.Integer, 4), new OleDbParameter("@endtime", OleDbType.VarChar, 255), new OleDbParameter("@count", OleDbType.Integer, 4), new OleDbParameter("@addtime", OleDbType.VarChar, 255) };
 			parameters[0].Value = model.title;
 			parameters[1].Value = model.Type;
 			parameters[2].Value = model.Max;
@@ -62,7 +61,7 @@ namespace JALRETEC.DAL
 			strSql.Append("count=@count,");
 			strSql.Append("addtime=@addtime");
 			strSql.Append(" where voteid=@voteid");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@title", OleDbType.VarChar, 0xff), new OleDbParameter("@type", OleDbType.Integer, 4), new OleDbParameter("@max", OleDbType.Integer, 4), new OleDbParameter("@endtime", OleDbType.VarChar, 0xff), new OleDbParameter("@count", OleDbType.Integer, 4), new OleDbParameter("@addtime", OleDbType.VarChar, 0xff), new OleDbParameter("@voteid", OleDbType.Integer, 4) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@title", OleDbType.VarChar, 255), new OleDbParameter("@type", OleDbType.Integer, 4), new OleDbParameter("@max", OleDbType.Integer, 4), new OleDbParameter("@endtime", OleDbType.VarChar, 255), new OleDbParameter("@count", OleDbType.Integer, 4), new OleDbParameter("@addtime", OleDbType.VarChar, 255), new OleDbParameter("@voteid", OleDbType.Integer, 4) };
 			parameters[0].Value = model.title;
 			parameters[1].Value = model.Type;
 			parameters[2].Value = model.Max;
@@ -103,11 +102,11 @@ namespace JALRETEC.DAL
 				}
 				if ((row["type"] != null) && (row["type"].ToString() != ""))
 				{
-					model.Type = new int?(int.Parse(row["type"].ToString()));
+					model.Type = int.Parse(row["type"].ToString());
 				}
 				if ((row["max"] != null) && (row["max"].ToString() != ""))
 				{
-					model.Max = new int?(int.Parse(row["max"].ToString()));
+					model.Max = int.Parse(row["max"].ToString());
 				}
 				if (row["endtime"] != null)
 				{
@@ -115,7 +114,7 @@ namespace JALRETEC.DAL
 				}
 				if ((row["count"] != null) && (row["count"].ToString() != ""))
 				{
-					model.Count = new int?(int.Parse(row["count"].ToString()));
+					model.Count = int.Parse(row["count"].ToString());
 				}
 				if (row["addtime"] != null)
 				{

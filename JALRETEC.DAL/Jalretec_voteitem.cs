@@ -4,7 +4,6 @@ namespace JALRETEC.DAL
 	using System;
 	using System.Data;
 	using System.Data.OleDb;
-	using System.Runtime.CompilerServices;
 	using System.Text;
 
 	public class Jalretec_voteitem
@@ -12,7 +11,7 @@ namespace JALRETEC.DAL
 		public void deleteByTid(int tid)
 		{
 			string sqlStr = "delete from Jalretec_voteitem where vid=" + tid;
-			DbHelperOleDb.ExecuteSql(sqlStr.ToString());
+			DbHelperOleDb.ExecuteSql(sqlStr);
 		}
 
 		public bool Delete(int ID)
@@ -32,7 +31,7 @@ namespace JALRETEC.DAL
 			strSql.Append("vid,title,count)");
 			strSql.Append(" values (");
 			strSql.Append("@vid,@title,@count)");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@vid", OleDbType.Integer, 4), new OleDbParameter("@title", OleDbType.VarChar, 0xff), new OleDbParameter("@count", OleDbType.Integer, 4) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@vid", OleDbType.Integer, 4), new OleDbParameter("@title", OleDbType.VarChar, 255), new OleDbParameter("@count", OleDbType.Integer, 4) };
 			parameters[0].Value = model.Vid;
 			parameters[1].Value = model.title;
 			parameters[2].Value = model.Count;
@@ -47,7 +46,7 @@ namespace JALRETEC.DAL
 			strSql.Append("title=@title,");
 			strSql.Append("count=@count");
 			strSql.Append(" where ID=@ID");
-			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@vid", OleDbType.Integer, 4), new OleDbParameter("@title", OleDbType.VarChar, 0xff), new OleDbParameter("@count", OleDbType.Integer, 4), new OleDbParameter("@ID", OleDbType.Integer, 4) };
+			OleDbParameter[] parameters = new OleDbParameter[] { new OleDbParameter("@vid", OleDbType.Integer, 4), new OleDbParameter("@title", OleDbType.VarChar, 255), new OleDbParameter("@count", OleDbType.Integer, 4), new OleDbParameter("@ID", OleDbType.Integer, 4) };
 			parameters[0].Value = model.Vid;
 			parameters[1].Value = model.title;
 			parameters[2].Value = model.Count;
@@ -93,7 +92,7 @@ namespace JALRETEC.DAL
 				}
 				if ((row["vid"] != null) && (row["vid"].ToString() != ""))
 				{
-					model.Vid = new int?(int.Parse(row["vid"].ToString()));
+					model.Vid = int.Parse(row["vid"].ToString());
 				}
 				if (row["title"] != null)
 				{
@@ -101,7 +100,7 @@ namespace JALRETEC.DAL
 				}
 				if ((row["count"] != null) && (row["count"].ToString() != ""))
 				{
-					model.Count = new int?(int.Parse(row["count"].ToString()));
+					model.Count = int.Parse(row["count"].ToString());
 				}
 			}
 			return model;

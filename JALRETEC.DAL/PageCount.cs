@@ -15,12 +15,12 @@ namespace JALRETEC.DAL
 			{
 				strSql.Append(" where " + strWhere);
 			}
-			object obj2 = DbHelperOleDb.GetSingle(strSql.ToString());
-			if (obj2 == null)
+			object obj = DbHelperOleDb.GetSingle(strSql.ToString());
+			if (obj == null)
 			{
 				return 0;
 			}
-			return Convert.ToInt32(obj2);
+			return Convert.ToInt32(obj);
 		}
 
 		public DataSet GetPageList(string fields, string table, string strWhere, string key, string orderField, bool asc, int pageIndex, int pageSize)
