@@ -41,7 +41,7 @@ namespace JALRETEC.Web
                     int type = int.Parse(Request.QueryString["type"]);
                     where += " and adtype=" + type;
                 }
-                AspNetPager2.RecordCount = Convert.ToInt32(PageCountBLL.getCount("Jalretec_friendlink", where));
+                AspNetPager2.RecordCount = PageCountBLL.getCount("Jalretec_friendlink", where);
                 lblinfo.Text = "一共<font color='red'>" + AspNetPager2.RecordCount + "</font>个链接,每页显示<font color='red'>" + AspNetPager2.PageSize + "</font>个,共<font color='red'>" + AspNetPager2.PageCount + "</font>页,当前第<font color='red'>" + pageIndex + "</font>页";
                 MyDataGrid.DataSource = PageCountBLL.GetPageList("*", "Jalretec_friendlink", where, "id", "orderindex", true, pageIndex.ToString(), AspNetPager2.PageSize.ToString());
                 MyDataGrid.DataBind();

@@ -33,7 +33,7 @@ namespace JALRETEC.Web
                 {
                     pageIndex = int.Parse(Request.QueryString["page"]);
                 }
-                AspNetPager2.RecordCount = Convert.ToInt32(PageCountBLL.getCount("Jalretec_message", ""));
+                AspNetPager2.RecordCount = PageCountBLL.getCount("Jalretec_message", "");
                 lblinfo.Text = "一共<font color='red'>" + AspNetPager2.RecordCount + "</font>个留言,每页显示<font color='red'>" + AspNetPager2.PageSize + "</font>个,共<font color='red'>" + AspNetPager2.PageCount + "</font>页,当前第<font color='red'>" + pageIndex + "</font>页";
                 MyDataGrid.DataSource = PageCountBLL.GetPageList("*", "Jalretec_message", "", "id", "id", false, pageIndex.ToString(), AspNetPager2.PageSize.ToString());
                 MyDataGrid.DataBind();

@@ -35,7 +35,7 @@ namespace JALRETEC.Web
                         page = int.Parse(Request.QueryString["page"]);
 
                     }
-                    int fid =- 1;
+                    int fid = -1;
                     if (Request.QueryString["fid"] != null)
                     {
                         fid = int.Parse(Request.QueryString["fid"]);

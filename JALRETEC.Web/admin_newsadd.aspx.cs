@@ -53,7 +53,7 @@ namespace JALRETEC.Web
                      if (nt[i].Fid == -1)
                      {
                          System.Web.UI.WebControls.ListItem fItem = new System.Web.UI.WebControls.ListItem("|一" + nt[i].typename, nt[i].ID.ToString());
-                         if (admin.NewsSale.IndexOf("," + "a" + nt[i].ID + ",") != -1 ||   admin.safe=="all")
+                         if (admin.NewsSale.IndexOf(",a" + nt[i].ID + ",") != -1 ||   admin.safe=="all")
                          {
                              this.ddltype.Items.Add(fItem);
                              addCType(nt[i].ID, nt[i].typename, nt[i]);
@@ -118,7 +118,7 @@ namespace JALRETEC.Web
                 if (nt[i].Fid == ntype.ID)
                 {
                     System.Web.UI.WebControls.ListItem fItem = new System.Web.UI.WebControls.ListItem("|一" + sub + nt[i].typename, nt[i].ID.ToString());
-                    if (admin.NewsSale.IndexOf("," + "a" + nt[i].ID + ",") != -1 || admin.safe == "all")
+                    if (admin.NewsSale.IndexOf(",a" + nt[i].ID + ",") != -1 || admin.safe == "all")
                     {
                         this.ddltype.Items.Add(fItem);
                         addCType(nt[i].ID, sub + nt[i].typename, nt[i]);

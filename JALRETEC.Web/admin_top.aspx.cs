@@ -19,7 +19,7 @@ namespace JALRETEC.Web
         {
                 int aid = int.Parse(Request.Cookies["aid"].Value);
                 admin = new JALRETEC.BLL.Jalretec_admin().GetModel(aid);
-                this.lbCurUser.Text = admin.userName + "，欢迎回来！现在时间：" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "" +
+                this.lbCurUser.Text = admin.userName + "，欢迎回来！现在时间：" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") +
                    " 这是您第次" + admin.Logincount + "登陆本系统。";
         }
 

@@ -61,7 +61,7 @@ namespace JALRETEC.Web
                 {
                     try
                     {
-                        DateTime dd = DateTime.Parse(model.Addtime);
+                        DateTime.Parse(model.Addtime);
                     }
                     catch
                     {
@@ -74,7 +74,7 @@ namespace JALRETEC.Web
                 {
                     try
                     {
-                        DateTime dd = DateTime.Parse(model.Endtime);
+                        DateTime.Parse(model.Endtime);
 
                     }
                     catch

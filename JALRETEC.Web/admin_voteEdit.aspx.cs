@@ -89,7 +89,7 @@ namespace JALRETEC.Web
                 {
                     try
                     {
-                        DateTime dd = DateTime.Parse(model.Addtime);
+                        DateTime.Parse(model.Addtime);
                     }
                     catch
                     {
@@ -102,7 +102,7 @@ namespace JALRETEC.Web
                 {
                     try
                     {
-                        DateTime dd = DateTime.Parse(model.Endtime);
+                        DateTime.Parse(model.Endtime);
 
                     }
                     catch

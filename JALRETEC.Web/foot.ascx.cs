@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using JALRETEC.BLL;
 using RZJ_Util;
-using System.Configuration;
 using JALRETEC.Model;
 namespace JALRETEC.Web
 {

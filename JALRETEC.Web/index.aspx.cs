@@ -19,7 +19,7 @@ namespace JALRETEC.Web
         {
             //获取参数
             sys = getConfig();
-            isr = int.Parse(sys.isRewrite.ToString());
+            isr = sys.isRewrite;
         }
     }
 }

@@ -22,7 +22,7 @@ namespace JALRETEC.Web
             if (!this.Page.IsPostBack)
             {
                 sys = getConfig();
-                isr = int.Parse(sys.isRewrite.ToString());
+                isr = sys.isRewrite;
                 //获取传入参数
                 int type = int.Parse(Request.QueryString["type"]);
                 //创建Model
