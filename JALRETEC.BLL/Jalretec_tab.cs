@@ -10,9 +10,9 @@ namespace JALRETEC.BLL
     {
         private readonly JALRETEC.DAL.Jalretec_tab dal = new JALRETEC.DAL.Jalretec_tab();
 
-        public bool isExiste(string field, string value)
+        public bool isExist(string field, string value)
         {
-            return dal.isExiste(field, value);
+            return dal.isExist(field, value);
         }
 
         public void setTAB(string tabName)

@@ -8,7 +8,7 @@ namespace JALRETEC.DAL
 
 	public class Jalretec_tab
 	{
-		public bool isExiste(string field, string value)
+		public bool isExist(string field, string value)
 		{
 			StringBuilder strSql = new StringBuilder();
 			strSql.Append("select count(1) from Jalretec_tab");

@@ -49,7 +49,7 @@ namespace JALRETEC.Web
             logsDL.DataSource = PageCountBLL.GetPageList("*", "jalretec_admin", "isdelete=0", "id", "lasttime", false, "1", "10");
             logsDL.DataBind();
         }
-        public long GetPhisicalMemory()
+        public long GetPhysicalMemory()
         {
 
             ManagementObjectSearcher ManagementObjectSearcherObj = new ManagementObjectSearcher();

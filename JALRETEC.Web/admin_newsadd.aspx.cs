@@ -63,23 +63,23 @@ namespace JALRETEC.Web
                  if (Request.QueryString["id"] != null)
                  {
                      int id = int.Parse(Request.QueryString["id"]);
-                     JALRETEC.Model.Jalretec_news h = new JALRETEC.BLL.Jalretec_news().GetModel(id);
-                     this.ddltype.SelectedValue = h.Ntype.ToString();
-                     this.txtaddtime.Text = h.Addtime;
-                     this.txtauthor.Text = h.author;
-                     this.txtclickcount.Text = h.Clickcount.ToString();
-                     this.txtcontent.Text = h.Content;
-                     this.txtimg.Text = h.Titleimg;
-                     this.txtintro.Text = h.Intro;
-                     this.txtsource.Text = h.source;
-                     this.txttab.Text = h.Tab;
-                     this.txttitle.Text = h.Title;
-                     this.aimg.HRef = h.Titleimg;
-                     if (h.Ishot == 1)
+                     JALRETEC.Model.Jalretec_news news = new JALRETEC.BLL.Jalretec_news().GetModel(id);
+                     this.ddltype.SelectedValue = news.Ntype.ToString();
+                     this.txtaddtime.Text = news.Addtime;
+                     this.txtauthor.Text = news.author;
+                     this.txtclickcount.Text = news.Clickcount.ToString();
+                     this.txtcontent.Text = news.Content;
+                     this.txtimg.Text = news.Titleimg;
+                     this.txtintro.Text = news.Intro;
+                     this.txtsource.Text = news.source;
+                     this.txttab.Text = news.Tab;
+                     this.txttitle.Text = news.Title;
+                     this.aimg.HRef = news.Titleimg;
+                     if (news.Ishot == 1)
                      {
                          this.chbhot.Checked = true;
                      }
-                     if (h.Isred == 1)
+                     if (news.Isred == 1)
                      {
                          this.chbred.Checked = true;
                      }
@@ -129,7 +129,7 @@ namespace JALRETEC.Web
          /// <summary>
          /// 获取内容中的图片地址列表
          /// </summary>
-         public System.Collections.ArrayList FingImg(string str)
+         public System.Collections.ArrayList FindImg(string str)
          {
              if (str.Trim() == "")
                  return null;
@@ -213,7 +213,7 @@ namespace JALRETEC.Web
             System.Collections.ArrayList al;
             if (this.chbdown.Checked)
             {
-                al =FingImg(model.Content);
+                al =FindImg(model.Content);
                 if (al != null && al.Count > 0)
                 {
                     string filepath = "/ueditor/net/upload/" + System.DateTime.Now.ToString("yyyy-MM-dd");
@@ -258,7 +258,7 @@ namespace JALRETEC.Web
                     string[] atab = tab.Split(',');
                     for (int i = 0; i < atab.Length; i++)
                     {
-                        if (new JALRETEC.BLL.Jalretec_tab().isExiste("tabName", atab[i]))
+                        if (new JALRETEC.BLL.Jalretec_tab().isExist("tabName", atab[i]))
                         {
                             new JALRETEC.BLL.Jalretec_tab().setTAB(atab[i]);
                         }
@@ -274,7 +274,7 @@ namespace JALRETEC.Web
                 }
                 else
                 {
-                    if (new JALRETEC.BLL.Jalretec_tab().isExiste("tabName", tab))
+                    if (new JALRETEC.BLL.Jalretec_tab().isExist("tabName", tab))
                     {
                         new JALRETEC.BLL.Jalretec_tab().setTAB(tab);
                     }

@@ -13,7 +13,7 @@
         <Columns>
             <asp:TemplateColumn HeaderText="选择"><ItemTemplate><input type="checkbox" name="id" value='<%# Eval("id") %>' /></ItemTemplate></asp:TemplateColumn>
             <asp:BoundColumn DataField="title" HeaderText="标题" />
-            <asp:TemplateColumn HeaderText="分类"><ItemTemplate><%# getTypeNmae(Convert.ToInt32(Eval("ntype"))) %><asp:Label ID="lblntype" runat="server" Visible="false" Text='<%# Eval("ntype") %>' /></ItemTemplate></asp:TemplateColumn>
+            <asp:TemplateColumn HeaderText="分类"><ItemTemplate><%# getTypeName(Convert.ToInt32(Eval("ntype"))) %><asp:Label ID="lblntype" runat="server" Visible="false" Text='<%# Eval("ntype") %>' /></ItemTemplate></asp:TemplateColumn>
             <asp:TemplateColumn HeaderText="作者"><ItemTemplate><%# Eval("author") %><asp:Label ID="lbladduser" runat="server" Visible="false" Text='<%# Eval("adduser") %>' /></ItemTemplate></asp:TemplateColumn>
             <asp:BoundColumn DataField="addtime" HeaderText="发布时间" />
             <asp:TemplateColumn HeaderText="操作"><ItemTemplate>

@@ -76,7 +76,7 @@ namespace JALRETEC.Web
                 this.MyDataGrid.DataBind();
             }
         }
-        public string getTypeNmae(int id)
+        public string getTypeName(int id)
         {
             for (int i = 0; i < nt.Count; i++)
             {
@@ -226,21 +226,21 @@ namespace JALRETEC.Web
         /// 获取远程文件，支持断点续传 
         /// </summary> 
         /// <param name="url">要下载文件的路径</param> 
-        /// <param name="SavaPath">文件存储路径</param> 
-        public static void SavaWebFile(string url, string SavaPath) 
+        /// <param name="SavePath">文件存储路径</param> 
+        public static void SaveWebFile(string url, string SavePath) 
         { 
             long StartPosition = 0; // 上次下载的文件起始位置 
             int iBufferSize = 1024*8; //设置缓冲区大小 8KB
             FileStream fs; 
-            if (System.IO.File.Exists(SavaPath)) //如果已经存在则说明已经下载，继续下载 
+            if (System.IO.File.Exists(SavePath)) //如果已经存在则说明已经下载，继续下载 
             { 
-                fs = System.IO.File.OpenWrite(SavaPath);  //打开下载文件 
+                fs = System.IO.File.OpenWrite(SavePath);  //打开下载文件 
                 StartPosition = fs.Length;       //获取下载文件长度 
                 fs.Seek(StartPosition, SeekOrigin.Current);//移动文件流中的当前指针 
             } 
             else//为初次下载 
             { 
-                fs = new FileStream(SavaPath, FileMode.OpenOrCreate, FileAccess.Write);//创建一个新文件 
+                fs = new FileStream(SavePath, FileMode.OpenOrCreate, FileAccess.Write);//创建一个新文件 
             } 
   
             HttpWebRequest myRequest = (HttpWebRequest)WebRequest.Create(url); 

@@ -5,7 +5,7 @@
 <body>
 <form id="form1" runat="server">
     <h3>添加选项</h3>
-    <p>选项：<asp:TextBox ID="txtusername" runat="server" /></p>
+    <p>选项：<asp:TextBox ID="txttitle" runat="server" /></p>
     <p>票数：<asp:TextBox ID="txtcount" runat="server" Text="0" /></p>
     <p><asp:Button ID="Submit" runat="server" Text="添加" OnClick="Submit_Click" /></p>
 </form>

@@ -26,7 +26,7 @@ namespace JALRETEC.Web
         {
             int tid = int.Parse(Request.QueryString["id"]);
             JALRETEC.Model.Jalretec_voteitem model = new JALRETEC.Model.Jalretec_voteitem();
-            model.title = txtusername.Text;
+            model.title = txttitle.Text;
             int count;
             if (!int.TryParse(txtcount.Text, out count))
             {

@@ -4,7 +4,7 @@ namespace JALRETEC.Web
     {
         protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;
-        protected global::System.Web.UI.WebControls.TextBox txtusername;
+        protected global::System.Web.UI.WebControls.TextBox txttitle;
         protected global::System.Web.UI.WebControls.TextBox txtcount;
         protected global::System.Web.UI.WebControls.Button Submit;
     }

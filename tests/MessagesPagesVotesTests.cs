@@ -76,8 +76,8 @@ namespace JALRETEC.Tests
             string vote = site.Sql("select voteid from jalretec_vote where title='Tally'");
             Browser b = await site.Admin();
             string page = await b.Get("/admin_voteCAdd.aspx?id=" + vote);
-            await b.Post("/admin_voteCAdd.aspx?id=" + vote, page, "Submit", ("txtusername", "Yes"), ("txtcount", "4"));
-            await b.Post("/admin_voteCAdd.aspx?id=" + vote, page, "Submit", ("txtusername", "No"), ("txtcount", "6"));
+            await b.Post("/admin_voteCAdd.aspx?id=" + vote, page, "Submit", ("txttitle", "Yes"), ("txtcount", "4"));
+            await b.Post("/admin_voteCAdd.aspx?id=" + vote, page, "Submit", ("txttitle", "No"), ("txtcount", "6"));
             Assert.Equal("10", site.Sql("select count from jalretec_vote where voteid=" + vote));
 
             string edit = await b.Get("/admin_voteEdit.aspx?id=" + vote);
